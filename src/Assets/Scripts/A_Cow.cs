@@ -155,7 +155,7 @@ public class A_Cow : MonoBehaviour
 			A_AbilProc.Sumo(position, 0.14f, 550f, "team2");
 			A_AbilProc.SumoFAN(position, 0.14f, 550f, "FAN1");
 			A_AbilProc.SumoFAN(position, 0.14f, 550f, "FAN2");
-			A_AbilProc.DestructArea(position, 0.04f, commonBuilds: true);
+			A_AbilProc.DestructArea(position, 0.04f, evenTurret: true);
 			if (UnityEngine.Random.Range(0, 10) > 7)
 			{
 				GameObject[] array = GameObject.FindGameObjectsWithTag("Ball");
