@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine;
 
@@ -18,7 +19,7 @@ namespace Footlol {
 		public Game(int seed = 1) {
 			Engine.Clear();
 			foreach(Type t in typeof(AWE).Assembly.GetTypes())
-				if(t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+				if(!t.IsGenericTypeDefinition) Relaunch(t);
 			PlayerPrefs.Reload();
 			PhotonPeer.Reset();
 			UnityEngine.Random.Seed(seed);
@@ -31,8 +32,22 @@ namespace Footlol {
 			Engine.FrameTime = Step;
 			Engine.Scenes[0] = Scenes.Logos;
 			Engine.Scenes[1] = Scenes.MainMenu;
+			Engine.Scenes[2] = Scenes.Map;
 			Engine.Scenes[4] = Scenes.Credits;
 			Engine.LoadLevel(0);
+		}
+
+		// A type's statics as at launch: cleared, then its static constructor run again (reflection's Invoke of a
+		// type initializer does not run it a second time on .NET 10, so a call is emitted).
+		static void Relaunch(System.Type t) {
+			foreach(FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if(!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if(t.TypeInitializer == null) return;
+			DynamicMethod init = new DynamicMethod("init", null, System.Type.EmptyTypes, t.Module, true);
+			ILGenerator il = init.GetILGenerator();
+			il.Emit(OpCodes.Call, t.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			((Action)init.CreateDelegate(typeof(Action)))();
 		}
 
 		public bool Quit { get { return Engine.QuitRequested; } }
@@ -140,6 +155,7 @@ namespace Footlol {
 			sb.Append("levels ");
 			for(int i = 0; i < 60; i++) sb.Append(AWE_trueGlobal.LevelsGRID[i]).Append(i % 10 == 9 ? " " : "");
 			sb.Append("\n");
+			sb.Append(Scenes.MapState());
 			foreach(string e in Engine.Errors) sb.Append("error: " + e + "\n");
 			return sb.ToString();
 		}

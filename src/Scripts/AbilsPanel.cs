@@ -71,7 +71,7 @@ public class AbilsPanel : MonoBehaviour {
 							AbilsListlink.GetComponent<AbilsWindow>().RefreshAbilsTexturesAndLabels();
 							UpdateAbilsTexturesAndCount();
 						}
-					} else {
+					} else if (a > 24) {
 						AbilsListWinlink.NoAbils.SetVisible(false);
 						ClosedSlotMessage.SetVisible(true);
 						LockedSlotInfo = i;

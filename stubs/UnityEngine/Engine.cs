@@ -34,8 +34,13 @@ namespace UnityEngine {
 			building = true;
 			try { Scenes[n](); } finally { building = false; }
 			foreach(MonoBehaviour s in Ordered()) if(s.owner.activeInHierarchy) Awake(s);
+			DestroyPending();
 		}
-		internal static void RequestLevel(int n) { pendingLevel = n; }
+		// As Unity, a scene not in the build is not loaded: it is logged and the current one stays.
+		internal static void RequestLevel(int n) {
+			if(Scenes.ContainsKey(n)) pendingLevel = n;
+			else Debug.Log("Level " + n + " couldn't be loaded because it has not been added to the build settings.");
+		}
 
 		// Ends the game: OnApplicationQuit, then every object goes, as when Unity closes.
 		public static void Clear() {
@@ -71,11 +76,7 @@ namespace UnityEngine {
 				if(left <= 0) { toDestroy.Add(timed[i].Key); timed.RemoveAt(i); }
 				else timed[i] = new KeyValuePair<Object, float>(timed[i].Key, left);
 			}
-			while(toDestroy.Count > 0) {
-				Object[] list = toDestroy.ToArray();
-				toDestroy.Clear();
-				foreach(Object o in list) DestroyNow(o);
-			}
+			DestroyPending();
 			Input.EndFrame();
 			PlayerPrefs.Flush();
 			if(QuitRequested) {
@@ -85,6 +86,15 @@ namespace UnityEngine {
 				int n = pendingLevel;
 				pendingLevel = -1;
 				LoadLevel(n);
+			}
+		}
+
+		// The frame's destroys; as in Unity, those asked for while a scene loads are done before its first Update.
+		static void DestroyPending() {
+			while(toDestroy.Count > 0) {
+				Object[] list = toDestroy.ToArray();
+				toDestroy.Clear();
+				foreach(Object o in list) DestroyNow(o);
 			}
 		}
 

@@ -97,6 +97,7 @@ public class A_MapPoints:MonoBehaviour
 		{
 		  GameObject Updated = GameObject.Find("A_Levelpoint"+UpdatePoints);
 		  Updated.transform.GetChild(0).guiTexture.texture = states[1];
+		  Updated.transform.GetChild(0).GetComponent<AWE_guiProc_button>().Enabled = true;
 		  targObj = Updated;
 
 		  UpdatePoints = -1;
@@ -134,6 +135,12 @@ public class A_MapPoints:MonoBehaviour
 				if(isVisible)
 				{
 			    Gl_TRUEPOINT.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor = DesCol;
+				}
+				if(Gl_TRUEPOINT.transform.GetChild(0).GetComponent<AWE_guiProc_button>().Action)
+				{
+					PointSelected = i;
+					targObj = Gl_TRUEPOINT;
+					AWE_trueGlobal.PlanetSelectedInSpace = i < 30 ? 0 : i/10 - 2;
 				}
 			}
 

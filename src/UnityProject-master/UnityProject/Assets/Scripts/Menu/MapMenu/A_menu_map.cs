@@ -13,8 +13,8 @@ public class A_menu_map : MonoBehaviour {
         AWE.SAVE_int("ResSel", AWE_trueGlobal.ResolSelected);
         
         AWE.SAVE_string("NameRec1", AWE_trueGlobal.RecentName1);
-        AWE.SAVE_string("NameRec2", AWE_trueGlobal.RecentName1);
-        AWE.SAVE_string("NameRec3", AWE_trueGlobal.RecentName1);
+        AWE.SAVE_string("NameRec2", AWE_trueGlobal.RecentName2);
+        AWE.SAVE_string("NameRec3", AWE_trueGlobal.RecentName3);
         
         AWE.SAVE_int("Money", AWE_trueGlobal.Money);
         AWE.SAVE_float("EyeTex", AWE_trueGlobal.MoneyCrypt);
@@ -118,9 +118,9 @@ public class A_menu_map : MonoBehaviour {
             
             AWE.LOAD_string("Name", ref AWE_trueGlobal.Name);
             AWE.LOAD_int("ResSel", ref AWE_trueGlobal.ResolSelected);
-            AWE.LOAD_string("len5", ref AWE_trueGlobal.RecentName1);
-            AWE.LOAD_string("len5", ref AWE_trueGlobal.RecentName1);
-            AWE.LOAD_string("len5", ref AWE_trueGlobal.RecentName1);
+            AWE.LOAD_string("NameRec1", ref AWE_trueGlobal.RecentName1);
+            AWE.LOAD_string("NameRec2", ref AWE_trueGlobal.RecentName2);
+            AWE.LOAD_string("NameRec3", ref AWE_trueGlobal.RecentName3);
             
             AWE.LOAD_int("Money", ref AWE_trueGlobal.Money);
             AWE.LOAD_float("EyeTex", ref AWE_trueGlobal.MoneyCrypt);
@@ -245,6 +245,7 @@ public class A_menu_map : MonoBehaviour {
     
     
     public AWE_window PlanetRotationBlock;
+    public AWE_guiProc_button PlanetPrev, PlanetNext, PlanetBuyYes, PlanetBuyNo;
     public AWE_guiProcText planet_Locker_label;   
 
     public GUITexture Trener;
@@ -386,6 +387,7 @@ public class A_menu_map : MonoBehaviour {
         }
         if(planet_Locker.Action == true)
         {
+            ConfirmPlanetBuy.SetVisible(true);
             LockedSlot.SetVisible(false);
             Win_AbilList.SetVisible(false);
             AchiveWindow.SetVisible(false);
@@ -430,6 +432,7 @@ public class A_menu_map : MonoBehaviour {
             {
                 AWE_trueGlobal.OpenedAbilPoints += 1;
                 AWE.GainAhive(14);
+                SAVE();
             }
         }
         
@@ -539,6 +542,23 @@ public class A_menu_map : MonoBehaviour {
                     planet_Locker_label.SetVisible( AWE_trueGlobal.PlanetsOpen[AWE_trueGlobal.PlanetSelectedInSpace] == true ? false : ABilPanelVis );
                 }
             }
+        }
+        if(PlanetPrev.Action == true) AWE_trueGlobal.PlanetSelectedInSpace = (AWE_trueGlobal.PlanetSelectedInSpace + 3) % 4;
+        if(PlanetNext.Action == true) AWE_trueGlobal.PlanetSelectedInSpace = (AWE_trueGlobal.PlanetSelectedInSpace + 1) % 4;
+        if(PlanetBuyNo.Action == true) ConfirmPlanetBuy.SetVisible(false);
+        if(PlanetBuyYes.Action == true && DecreaseModeny(AWE_trueGlobal.PlanetCost))
+        {
+            int first = 20 + AWE_trueGlobal.PlanetSelectedInSpace*10;
+            AWE_trueGlobal.PlanetsOpen[AWE_trueGlobal.PlanetSelectedInSpace] = true;
+            if(AWE_trueGlobal.LevelsGRID[first] == 0)
+                AWE_trueGlobal.LevelsGRID[first] = 1;
+            for(int i = 0; i < 5; i ++)
+                if(AWE_trueGlobal.TournamentAbils[first][i] < 24)
+                    AWE_trueGlobal.ProfileOpenedAbilities[AWE_trueGlobal.TournamentAbils[first][i]] = true;
+            if(AWE_trueGlobal.MapMenuMode == 0)
+                A_MapPoints.PointSelected = A_MapPoints.UpdatePoints = first;
+            ConfirmPlanetBuy.SetVisible(false);
+            SAVE();
         }
         
 
