@@ -19,6 +19,14 @@ namespace Footlol {
 			Engine.Clear();
 			foreach(Type t in typeof(AWE).Assembly.GetTypes())
 				if(t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+			// A type initializer runs once a process (the call above doesn't run it again), so the statics are put back from a copy made at launch.
+			if(Launch == null) {
+				Launch = new Dictionary<FieldInfo, object>();
+				foreach(Type t in typeof(AWE).Assembly.GetTypes())
+					foreach(FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if(!f.IsLiteral && !f.IsInitOnly && !t.IsGenericTypeDefinition) Launch[f] = Copy(f.GetValue(null));
+			}
+			foreach(KeyValuePair<FieldInfo, object> s in Launch) s.Key.SetValue(null, Copy(s.Value));
 			PlayerPrefs.Reload();
 			PhotonPeer.Reset();
 			UnityEngine.Random.Seed(seed);
@@ -32,7 +40,17 @@ namespace Footlol {
 			Engine.Scenes[0] = Scenes.Logos;
 			Engine.Scenes[1] = Scenes.MainMenu;
 			Engine.Scenes[4] = Scenes.Credits;
+			Engine.Scenes[3] = Scenes.Match;
 			Engine.LoadLevel(0);
+		}
+
+		static Dictionary<FieldInfo, object> Launch;
+		static object Copy(object v) {
+			Array a = v as Array;
+			if(a == null) return v;
+			a = (Array)a.Clone();
+			for(int i = 0; i < a.Length; i++) a.SetValue(Copy(a.GetValue(i)), i);
+			return a;
 		}
 
 		public bool Quit { get { return Engine.QuitRequested; } }
@@ -140,6 +158,7 @@ namespace Footlol {
 			sb.Append("levels ");
 			for(int i = 0; i < 60; i++) sb.Append(AWE_trueGlobal.LevelsGRID[i]).Append(i % 10 == 9 ? " " : "");
 			sb.Append("\n");
+			sb.Append(Scenes.MatchState());
 			foreach(string e in Engine.Errors) sb.Append("error: " + e + "\n");
 			return sb.ToString();
 		}

@@ -29,6 +29,30 @@ public abstract class Play : IDisposable {
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
+	// A match started as the map's Play starts it (A_menu_map.cs:617-654): the level, its game type, the slots with
+	// their charges, then scene 3. The map isn't built yet, so this goes from the main menu.
+	protected void Match(int level, params int[] abilities) {
+		MainMenu();
+		A_MapPoints.PointSelected = level;
+		AWE_trueGlobal.GameModeType = AWE_trueGlobal.TournamentTypeTime[level][0];
+		for(int i = 0; i < 7; i++) {
+			AWE_trueGlobal.SelectedAbilsType7[i] = i < abilities.Length ? abilities[i] : 25;
+			AWE_trueGlobal.SelectedAbilsCountSaveOnStart7[i] = i < abilities.Length ? AWE_trueGlobal.abilsCountPick[abilities[i]] : 0;
+		}
+		AWE.SetRenderMode(3);
+		Game.Frames(1);
+		Assert.Equal(3, Application.loadedLevel);
+	}
+	protected void KickOff() {
+		Game.Wait(7.1f);
+		Assert.True(AWE_trueGlobal.BeginMatch);
+	}
+	// Clicks the ability's slot (1-7), then taps the field there.
+	protected void Use(int slot, float x, float z, float hold = 0) {
+		Click("AbilButtons" + (slot - 1));
+		Game.TapField(x, z, hold);
+	}
+
 	public void Dispose() {
 		Assert.Empty(Engine.Errors);
 		File.Delete(Prefs);

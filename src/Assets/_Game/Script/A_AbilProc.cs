@@ -2063,7 +2063,7 @@ if(AWE.Input_Downed[0] && !AWE.Input_OnGui[0] && !AWE.Input_OnGui[1] && Instrume
            		WinLoseWin.transform.GetChild(3).GetComponent<AWE_gui>().SetVisible(false);
            	}
            
-       }else if(OutPutPhase == 0)
+       }else if(OutPutPhase == 0 && WinLoseWin.isVisible)
         {
             Tracker += Time.deltaTime;
             if(Tracker > 0.5f)

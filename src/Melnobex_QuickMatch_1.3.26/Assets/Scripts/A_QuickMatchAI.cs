@@ -235,10 +235,10 @@ public class A_QuickMatchAI : MonoBehaviour {
 						} else if (ability == 3) {
 
 							if (timers[6] <= 0) {
-								
+								find_ball();
 								if (Mathf.Abs(ball.x - wasballX) > 0.1f) {
 									
-									find_ball();
+									
 
 									wasballX = ball.x;
 
@@ -480,7 +480,7 @@ public class A_QuickMatchAI : MonoBehaviour {
 								
 								find_team2();
 								
-								if (_team2.GetComponent<A_PlayerAI>().Sparta != 0) {
+								if (_team2.GetComponent<A_PlayerAI>().Sparta == 0) {
 									
 									_team2.GetComponent<A_PlayerAI>().Sparta = 15;
 									
