@@ -5,8 +5,6 @@ using UnityEngine;
 using Xunit;
 
 public class MatchTests : Play {
-	static A_PlayerAI[] Team(int t) { return GameObject.FindGameObjectsWithTag("team" + t).Select(g => g.GetComponent<A_PlayerAI>()).ToArray(); }
-	void Tap(Component c) { Game.TapField(c.transform.position.x, c.transform.position.z); }
 	static void Score(int team1, int team2) {
 		AWE_trueGlobal.team1_points = team1;
 		AWE_trueGlobal.team2_points = team2;

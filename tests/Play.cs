@@ -52,6 +52,11 @@ public abstract class Play : IDisposable {
 		Click("AbilButtons" + (slot - 1));
 		Game.TapField(x, z, hold);
 	}
+	protected void Tap(Component c) { Game.TapField(c.transform.position.x, c.transform.position.z); }
+	protected static A_PlayerAI[] Team(int t) {
+		GameObject[] all = GameObject.FindGameObjectsWithTag("team" + t);
+		return Array.ConvertAll(all, g => g.GetComponent<A_PlayerAI>());
+	}
 
 	public void Dispose() {
 		Assert.Empty(Engine.Errors);
