@@ -236,8 +236,10 @@ namespace Footlol {
 			sb.Append("match: " + new[] { "tournament level " + (p + 1), "quick match", "multiplayer" }[AWE_trueGlobal.MapMenuMode] + " | " + Types[AWE_trueGlobal.GameModeType]
 				+ " | " + phase + " | score " + AWE_trueGlobal.team1_points + ":" + AWE_trueGlobal.team2_points);
 			if(AWE_trueGlobal.GameModeType == 0 || AWE_trueGlobal.GameModeType == 3) sb.Append(" | clock " + AWE_trueGlobal.min + ":" + ((int)AWE_trueGlobal.sec).ToString("00"));
-			sb.Append(" | aim " + AWE_trueGlobal.team1_TargPoints + ":" + AWE_trueGlobal.team2_TargPoints + ", bonus " + AWE_trueGlobal.team1_TargSmall1 + ":" + AWE_trueGlobal.team2_TargSmall1
-				+ " and " + AWE_trueGlobal.team1_TargSmall2 + ":" + AWE_trueGlobal.team2_TargSmall2 + "\n");
+			if(AWE_trueGlobal.GameModeType == 1) sb.Append(" | aim " + AWE_trueGlobal.team1_TargPoints + ":" + AWE_trueGlobal.team2_TargPoints);
+			if(AWE_trueGlobal.team1_TargSmall1 < 400) sb.Append(" | bonus at " + AWE_trueGlobal.team1_TargSmall1 + ":" + AWE_trueGlobal.team2_TargSmall1);
+			if(AWE_trueGlobal.team1_TargSmall2 < 400) sb.Append(" and " + AWE_trueGlobal.team1_TargSmall2 + ":" + AWE_trueGlobal.team2_TargSmall2);
+			sb.Append("\n");
 			sb.Append("guard " + (AWE_trueGlobal.Guard_team1 ? "on" : "off") + " (enemy " + (AWE_trueGlobal.Guard_team2 ? "on" : "off") + ") | camera " + (AWE_trueGlobal.FixedCamera ? "fixed" : "follows")
 				+ " | time x" + Time.timeScale.ToString("0.00") + " | gates z " + P(new Vector3(GameObject.FindGameObjectWithTag("Gate1").transform.position.z, 0, GameObject.FindGameObjectWithTag("Gate2").transform.position.z)) + "\n");
 			sb.Append("slots:");
@@ -263,7 +265,8 @@ namespace Footlol {
 					things.Add(t.name.Replace("(Clone)", "").ToLower() + " " + P(t.position) + (t.position.y > 0.2f ? " up " + t.position.y.ToString("0.00") : ""));
 			sb.Append("field: " + string.Join("; ", things) + "\n");
 			sb.Append("counts: cows in UFO " + AWE_trueGlobal.Ach_CowsInUfoCnt + ", cow goals " + AWE_trueGlobal.Ach_CowsGoals + ", bomb hits " + AWE_trueGlobal.Ach_BombsHit
-				+ ", meteor hits " + AWE_trueGlobal.Ach_MeteorHit + ", balls through portals " + AWE_trueGlobal.Ach_PortalBallOnly + ", wins in a row " + AWE_trueGlobal.Ach_Victories + "\n");
+				+ ", meteor hits " + AWE_trueGlobal.Ach_MeteorHit + ", balls through portals " + AWE_trueGlobal.Ach_PortalBallOnly + ", wins in a row " + AWE_trueGlobal.Ach_Victories
+				+ " | achievements " + string.Join(",", System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, 15), i => AWE.AchivesGained[i])) + "\n");
 			return sb.ToString();
 		}
 		static readonly string[] Placed = { "Mine", "Shield", "Speed", "Slime", "Block", "Meteor", "Crater", "Portal", "Firewall", "Rain", "Sparta", "Cage", "Cannon", "Cow",
