@@ -26,10 +26,9 @@ namespace Footlol {
 			o.name = name;
 			return o;
 		}
-		static ParticleSystem Particles(GameObject g, bool on = true) {
-			ParticleSystem p = g.AddComponent<ParticleSystem>();
-			p.enableEmission = on;
-			return p;
+		static GameObject Particles(GameObject g, bool on = true) {
+			g.AddComponent<ParticleSystem>().enableEmission = on;
+			return g;
 		}
 		// A one-shot effect: its template's emission is off, so a copy's particles are out when AutoDestroyPFX looks.
 		static GameObject Fx(string name) {
@@ -62,7 +61,7 @@ namespace Footlol {
 			A_AbilProc a = Script<A_AbilProc>(Obj("AbilProc"));
 
 			// ---------- effects and templates shared by several abilities ----------
-			shared["MyFirePrefab"] = Particles(Pref("Fire"));
+			shared["MyFirePrefab"] = Particles(Pref("Fire")).particleSystem;
 			foreach(string fx in new[] { "portIN", "portOUT", "CageFallPFX_prefab", "DestroyPFX", "DestroyParts", "GuardHighlight", "Highlight_left", "Highlight_right" }) shared[fx] = Fx(fx);
 			foreach(GameObject flag in new[] { a.FlagTeam1Pref = Pref("FlagTeam1"), a.FlagTeam2Pref = Pref("FlagTeam2") }) {
 				flag.AddComponent<MeshFilter>();
@@ -81,54 +80,50 @@ namespace Footlol {
 				b.mainBall = main;
 				return b;
 			}
-			GameObject Particled(GameObject g, bool on = true) {
-				Particles(g, on);
-				return g;
-			}
 
 			// ---------- the ability templates ----------
 			Ball(a.BallPref = Pref("Ball", "Ball"), false);
 			Script<A_MineProc>(a.MinePref = Children(Pref("Mine"), "Light"));
 			(a.ShldPref = Pref("Shield")).AddComponent<A_Shield>();
-			Particled(a.SpeedPref = Pref("Speed")).AddComponent<A_SpeedUp>();
+			Particles(a.SpeedPref = Pref("Speed")).AddComponent<A_SpeedUp>();
 			a.SpeedPrefFX = Fx("SpeedFX");
 			Script<A_Glue>(a.GluePref = Pref("Slime", "Gluer"));
 			Script<A_block>(a.BlockPref = Pref("Block", "Block"));
 			Script<A_Meteor>(a.MeteorPref = Pref("Meteor")).CraterPref = Pref("Crater");
 			Script<A_carter>(a.MeteorPref.GetComponent<A_Meteor>().CraterPref);
-			(a.MeteorSmokePref = Fx("MeteorSmoke")).GetComponent<ParticleSystem>().enableEmission = true;
+			// Smoke and portals stop emitting by themselves, then AutoDestroyPFX removes them.
+			GameObject exit = Particles(Pref("PortalExit"));
+			foreach(GameObject g in new[] { a.MeteorSmokePref = Particles(Pref("MeteorSmoke")), exit, a.PortalPref = Particles(Pref("Portal", "Portal")) })
+				g.AddComponent<AutoDestroyPFX>();
 			a.MeteorSmokePref.AddComponent<A_MeteorSmoke>();
-			GameObject exit = Particled(Pref("PortalExit"));
 			exit.AddComponent<A_portalOutDestr>();
-			exit.AddComponent<AutoDestroyPFX>();
-			Particled(a.PortalPref = Pref("Portal", "Portal")).AddComponent<A_Portal>().OutPortalPrefab = exit;
-			a.PortalPref.AddComponent<AutoDestroyPFX>();
+			a.PortalPref.AddComponent<A_Portal>().OutPortalPrefab = exit;
 			Script<A_Firewall>(a.FirewallPref = Pref("Firewall", "Firewall"));
 			Script<A_Raining>(a.RainPref = Pref("Rain")).FlashPrefab = Pref("Flash");
 			(a.SpartaPref = Pref("Sparta")).AddComponent<_A_sparta>();
-			a.CagePref = Pref("Cage", "JustDestructable");
+			a.CagePref = Pref("Cage", "JustDestructable"); // no script in src: it is placed as it is
 			Children(a.CanonPref = Pref("Cannon", "JustDestructable"), "Wheels", "Muzzle");
-			Particled(a.CanonPref.transform.GetChild(1).gameObject, false);
+			Particles(a.CanonPref.transform.GetChild(1).gameObject, false);
 			Script<A_Canon>(a.CanonPref).ballPrefab = a.BallPref;
 			Script<A_Cow>(a.CowPref = Children(Pref("Cow", "Cow"), "Body", "LegsFront", "LegsBack"));
-			Particled(Children(a.UfoPref = Pref("UFO", "FlyingTarg"), "Beam").transform.GetChild(0).gameObject);
+			Particles(Children(a.UfoPref = Pref("UFO", "FlyingTarg"), "Beam").transform.GetChild(0).gameObject);
 			a.UfoPref.AddComponent<A_UFO>();
 			(a.PlanePref = Pref("Plane", "FlyingTarg")).AddComponent<A_Plane>().BombPrefab = Pref("Bomb");
 			a.PlanePref.GetComponent<A_Plane>().BombPrefab.AddComponent<A_bomb>();
 			A_RoketFly rocket = Script<A_RoketFly>(Pref("Rocket"));
-			Particled(rocket.AmilitaryFire = Pref("MilitaryFire")).AddComponent<A_MilitaryFireing>();
+			Particles(rocket.AmilitaryFire = Pref("MilitaryFire")).AddComponent<A_MilitaryFireing>();
 			rocket.AmilitaryFire.AddComponent<AutoDestroyPFX>();
 			rocket.DestroyFog = Fx("DestroyFog");
 			A_RocketGun gun = Script<A_RocketGun>(a.RocketPref = Pref("FlareGun", "JustDestructable"));
 			gun.Rocket = rocket.gameObject;
-			Particled(gun.RocketPFX = Pref("RocketTrail")).AddComponent<A_RocketPFX>();
-			Particled(Children(a.TornadoPref = Pref("Tornado", "Tornado"), "Funnel", "Dust").transform.GetChild(1).gameObject);
+			Particles(gun.RocketPFX = Pref("RocketTrail")).AddComponent<A_RocketPFX>();
+			Particles(Children(a.TornadoPref = Pref("Tornado", "Tornado"), "Funnel", "Dust").transform.GetChild(1).gameObject);
 			Script<A_Tornado>(a.TornadoPref);
 			A_Turret turret = Script<A_Turret>(a.TurretPref = Children(Pref("Turret", "TheTuret"), "Base", "Gun", "Flash"));
 			(turret.bullet = Pref("Bullet")).AddComponent<A_TurretBlt>();
 			turret.bulletPopad = Fx("BulletHit");
 			Children(a.FansPrefab = Pref("Fans"), "Shadow", "Body", "HandL", "HandR", "Fire", "Accessory");
-			Particled(a.FansPrefab.transform.GetChild(4).gameObject, false);
+			Particles(a.FansPrefab.transform.GetChild(4).gameObject, false);
 			a.FansPrefab.AddComponent<Renderer>();
 			A_PlayerFAN fan = Script<A_PlayerFAN>(a.FansPrefab);
 			fan.Power = 0.9f;
@@ -140,7 +135,8 @@ namespace Footlol {
 			GameObject gate1 = Script<A_Gates>(Obj("Gate1", null, "Gate1")).gameObject, gate2 = Script<A_Gates>(Obj("Gate2", null, "Gate2")).gameObject;
 			gate1.transform.position = new Vector3(-1.674581f, 0, 0);
 			gate2.transform.position = new Vector3(1.674581f, 0, 0);
-			// Team 1 (the player's) attacks Gate1; each team's goalkeeper comes first, so it is updated 0th or 7th.
+			// Team 1 (the player's) attacks Gate1. Each team's goalkeeper comes first, so it is updated 0th or 7th, and its
+			// Gates is its own goal; a field player's Gates is the goal it attacks.
 			float[] xs = { 1.5f, 0.25f, 0.25f, 0.6f, 0.6f, 0.6f, 1f }, zs = { 0, -0.35f, 0.35f, -0.7f, 0, 0.7f, 0 };
 			for(int t = 0; t < 2; t++)
 				for(int i = 0; i < 7; i++) {
