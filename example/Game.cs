@@ -33,6 +33,7 @@ namespace Footlol {
 			Engine.Scenes[0] = Scenes.Logos;
 			Engine.Scenes[1] = Scenes.MainMenu;
 			Engine.Scenes[2] = Scenes.Map;
+			Engine.Scenes[3] = Scenes.Match;
 			Engine.Scenes[4] = Scenes.Credits;
 			Engine.LoadLevel(0);
 		}
@@ -156,6 +157,7 @@ namespace Footlol {
 			for(int i = 0; i < 60; i++) sb.Append(AWE_trueGlobal.LevelsGRID[i]).Append(i % 10 == 9 ? " " : "");
 			sb.Append("\n");
 			sb.Append(Scenes.MapState());
+			sb.Append(Scenes.MatchState());
 			foreach(string e in Engine.Errors) sb.Append("error: " + e + "\n");
 			return sb.ToString();
 		}
