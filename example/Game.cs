@@ -109,6 +109,7 @@ namespace Footlol {
 				case "wait": Wait(F(a[1])); return "";
 				case "screen": return Screen_();
 				case "state": return State();
+				case "peer": return Peer.Do(a);
 				case "quit": Application.Quit(); Frames(1); return "";
 				case "help": return Help;
 				}
@@ -120,7 +121,7 @@ namespace Footlol {
 		static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 		public const string Help = "commands: click NAME | tap X Y (pixels from the top left) | field X Z [SECONDS held] | key KEY | type TEXT | zoom AMOUNT\n"
-			+ "  | wait SECONDS | screen | state | quit\n";
+			+ "  | wait SECONDS | screen | state | peer [...] | quit\n";
 
 		// What the screen shows: every visible element from the top down, buttons [x], images <x>, labels with their text.
 		public static string Screen_() {
