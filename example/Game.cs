@@ -67,10 +67,23 @@ namespace Footlol {
 		}
 		public bool Click(string name) {
 			GameObject g = Find(name);
-			if(g == null) return false;
-			Vector3 p = g.transform.position;
-			Tap(new Vector3(p.x * Screen.width, p.y * Screen.height, 0));
-			return true;
+			if(g != null) {
+				Vector3 p = g.transform.position;
+				Tap(new Vector3(p.x * Screen.width, p.y * Screen.height, 0));
+				return true;
+			}
+			// A text bar's area is where its OnGUI draws it: in GUI units of its font size, y from the top.
+			foreach(AWE_guiProcTextBar bar in UnityEngine.Object.FindObjectsOfType(typeof(AWE_guiProcTextBar)))
+				if(bar.name == name && bar.Enabled) {
+					Rect r = (Rect)Private(bar, "TexBarArea");
+					float sx = (float)Private(bar, "FontSizeX"), sy = (float)Private(bar, "FontSizeY");
+					Tap(new Vector3((r.x + r.width / 2) * sx, Screen.height - (r.y + r.height / 2) * sy, 0));
+					return true;
+				}
+			return false;
+		}
+		static object Private(object o, string field) {
+			return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 		}
 		public void TapField(float x, float z, float hold = 0) {
 			Tap(Camera.main.WorldToScreenPoint(new Vector3(x, 0, z)), Math.Max(1, Mathf.RoundToInt(hold / Step)));
@@ -104,7 +117,7 @@ namespace Footlol {
 				case "tap": Tap(new Vector3(F(a[1]), Screen.height - F(a[2]), 0)); return "";
 				case "field": TapField(F(a[1]), F(a[2]), a.Length > 3 ? F(a[3]) : 0); return "";
 				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true)); return "";
-				case "type": Type(rest.Replace("\\n", "\n")); return "";
+				case "type": Type(rest.Replace("\\n", "\n").Replace("\\b", "\b")); return "";
 				case "zoom": Input.Scroll(F(a[1])); Frames(1); return "";
 				case "wait": Wait(F(a[1])); return "";
 				case "screen": return Screen_();
@@ -134,6 +147,8 @@ namespace Footlol {
 			}
 			foreach(GUIText t in UnityEngine.Object.FindObjectsOfType(typeof(GUIText)))
 				if(t.text.Trim() != "") items.Add(new KeyValuePair<Vector3, string>(t.transform.position, t.name + ": \"" + t.text.Replace("\n", " / ") + "\""));
+			foreach(AWE_guiProcTextBar bar in UnityEngine.Object.FindObjectsOfType(typeof(AWE_guiProcTextBar)))
+				if(bar.Enabled) items.Add(new KeyValuePair<Vector3, string>(new Vector3(bar.alignHorizontal * 0.5f + 0.5f, bar.alignVertical * 0.5f + 0.5f, 0), bar.name + ": [" + bar.text + "]"));
 			items.Sort((x, y) => Mathf.Abs(x.Key.y - y.Key.y) > 0.02f ? y.Key.y.CompareTo(x.Key.y) : x.Key.x.CompareTo(y.Key.x));
 			StringBuilder sb = new StringBuilder("== " + Status() + " ==\n");
 			float row = float.NaN;

@@ -217,6 +217,7 @@ namespace Footlol {
 			// The quick match's enemy uses the same templates.
 			A_QuickMatchAI q = Add<A_QuickMatchAI>("QuickMatchAI");
 			foreach(FieldInfo fi in typeof(A_QuickMatchAI).GetFields()) fi.SetValue(q, typeof(A_AbilProc).GetField(fi.Name).GetValue(a));
+			Multiplayer(a);
 		}
 
 		static readonly string[] Types = { "timed", "exact score", "lead by 5", "cup" };

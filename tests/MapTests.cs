@@ -238,7 +238,6 @@ public class MapTests : Play {
 
 	[Fact]
 	public void PlayAsksAboutUnusedPointsThenStartsTheMatchAndExitLeaves() {
-		if(!Engine.Scenes.ContainsKey(3)) Engine.Scenes[3] = () => Build.Awe();
 		Saved("lev0 2 lev1 2 lev2 1");
 		Map();
 		Click("ExitButton");

@@ -11,7 +11,6 @@ public class MatchTests : Play {
 	}
 	static string Text(string name) { return GameObject.Find(name).GetComponent<GUIText>().text; }
 	// The map isn't built yet: a stand-in scene 2 for the buttons that go back to it.
-	static void MapScene() { if(!Engine.Scenes.ContainsKey(2)) Engine.Scenes[2] = () => Build.Awe(); }
 	// The kinds of things on the field now, as `state` lists them.
 	static string[] Placed() {
 		string field = Game.State().Split('\n').First(l => l.StartsWith("field:"));
@@ -49,9 +48,8 @@ public class MatchTests : Play {
 		Assert.True(Shown("Star1") && Shown("Star2") && Shown("Star3"));
 		Assert.Equal("Reward: 500$", Text("Reward"));
 		Assert.Equal("Total: 500$", Text("Total"));
-		MapScene();
 		Click("Win_next");
-		Assert.Equal(2, AWE.NewRenderMode);
+		Assert.Equal(2, Application.loadedLevel);
 		Restart();
 		MainMenu();
 		Assert.Equal(1000, AWE_trueGlobal.Money);
@@ -207,7 +205,6 @@ public class MatchTests : Play {
 		Game.Frames(1);
 		Assert.Contains("kick-off in 7.0", Game.State());
 		Click("Pause_Pause");
-		MapScene();
 		Click("Pause_Menu");
 		Assert.Equal(2, Application.loadedLevel);
 	}

@@ -30,7 +30,7 @@ public abstract class Play : IDisposable {
 	}
 
 	// A match started as the map's Play starts it (A_menu_map.cs:617-654): the level, its game type, the slots with
-	// their charges, then scene 3. The map isn't built yet, so this goes from the main menu.
+	// their charges, then scene 3; straight from the main menu, as MapTests covers the map's own way there.
 	protected void Match(int level, params int[] abilities) {
 		MainMenu();
 		A_MapPoints.PointSelected = level;

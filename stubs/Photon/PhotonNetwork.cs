@@ -117,6 +117,8 @@ public static class PhotonNetwork {
 	static int frame;
 	static double lastSend = double.NegativeInfinity;
 	const double SendInterval = 0.1;
+	// Frames a server answer or a message takes to arrive.
+	internal const int Latency = 2;
 
 	static PhotonNetwork() {
 		Hook();
@@ -137,27 +139,27 @@ public static class PhotonNetwork {
 	public static void ConnectUsingSettings(string gameVersion) {
 		if (state != PeerState.PeerCreated && state != PeerState.Disconnected && state != PeerState.Uninitialized) return;
 		state = PeerState.Connecting;
-		Later(2, () => Step(PeerState.Connecting, PeerState.Connected, "OnConnectedToPhoton"));
-		Later(3, () => Step(PeerState.Connected, PeerState.JoinedLobby, "OnJoinedLobby"));
+		Later(Latency, () => Step(PeerState.Connecting, PeerState.Connected, "OnConnectedToPhoton"));
+		Later(Latency + 1, () => Step(PeerState.Connected, PeerState.JoinedLobby, "OnJoinedLobby"));
 	}
 
 	public static void Disconnect() {
 		if (state == PeerState.PeerCreated || state == PeerState.Disconnected || state == PeerState.Disconnecting) return;
 		if (player.room != null) LeaveServerRoom(player);
 		state = PeerState.Disconnecting;
-		Later(1, () => Step(PeerState.Disconnecting, PeerState.PeerCreated, "OnDisconnectedFromPhoton"));
+		Later(Latency, () => Step(PeerState.Disconnecting, PeerState.PeerCreated, "OnDisconnectedFromPhoton"));
 	}
 
 	public static void CreateRoom(string roomName, bool isVisible, bool isOpen, int maxPlayers) {
 		if (state != PeerState.JoinedLobby) return;
 		if (string.IsNullOrEmpty(roomName)) roomName = Guid.NewGuid().ToString();
 		if (FindRoom(roomName) != null) {
-			Later(1, () => Engine.Broadcast("OnPhotonCreateRoomFailed"));
+			Later(Latency, () => Engine.Broadcast("OnPhotonCreateRoomFailed"));
 			return;
 		}
 		Room r = NewRoom(roomName, isVisible, isOpen, maxPlayers, player);
 		state = PeerState.Joining;
-		Later(1, () => {
+		Later(Latency, () => {
 			if (state != PeerState.Joining || player.room != r) return;
 			state = PeerState.Joined;
 			Engine.Broadcast("OnCreatedRoom");
@@ -168,14 +170,14 @@ public static class PhotonNetwork {
 	public static void JoinRoom(string roomName) {
 		if (state != PeerState.JoinedLobby) return;
 		Room r = FindRoom(roomName);
-		if (r == null || !r.open || r.full) Later(1, () => Engine.Broadcast("OnPhotonJoinRoomFailed"));
+		if (r == null || !r.open || r.full) Later(Latency, () => Engine.Broadcast("OnPhotonJoinRoomFailed"));
 		else Join(r);
 	}
 
 	public static void JoinRandomRoom() {
 		if (state != PeerState.JoinedLobby) return;
 		Room r = rooms.Find(x => x.visible && x.open && !x.full);
-		if (r == null) Later(1, () => Engine.Broadcast("OnPhotonRandomJoinFailed"));
+		if (r == null) Later(Latency, () => Engine.Broadcast("OnPhotonRandomJoinFailed"));
 		else Join(r);
 	}
 
@@ -183,7 +185,7 @@ public static class PhotonNetwork {
 		if (player.room == null || (state != PeerState.Joined && state != PeerState.Joining)) return;
 		LeaveServerRoom(player);
 		state = PeerState.Leaving;
-		Later(1, () => {
+		Later(Latency, () => {
 			if (state == PeerState.Leaving) state = PeerState.JoinedLobby;
 			Engine.Broadcast("OnLeftRoom");
 		});
@@ -199,7 +201,7 @@ public static class PhotonNetwork {
 		r.players.Add(player);
 		player.room = r;
 		state = PeerState.Joining;
-		Later(1, () => {
+		Later(Latency, () => {
 			if (state != PeerState.Joining || player.room != r) return;
 			state = PeerState.Joined;
 			Engine.Broadcast("OnJoinedRoom");
@@ -240,7 +242,7 @@ public static class PhotonNetwork {
 
 	internal static void SendToPeer(string method, object[] args) {
 		if (!PeerWithUs) return;
-		Later(1, () => {
+		Later(Latency, () => {
 			if (PeerWithUs) PhotonPeer.ReceivedRPCs.Add(new PeerRPC(method, args));
 		});
 	}

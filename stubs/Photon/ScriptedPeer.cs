@@ -40,7 +40,7 @@ public static class PhotonPeer {
 		if (Player.room != null || r == null || !r.open || r.full) return false;
 		r.players.Add(Player);
 		Player.room = r;
-		PhotonNetwork.Later(1, () => {
+		PhotonNetwork.Later(PhotonNetwork.Latency, () => {
 			if (PhotonNetwork.PeerWithUs) Engine.Broadcast("OnPhotonPlayerConnected", Player);
 		});
 		return true;
@@ -50,7 +50,7 @@ public static class PhotonPeer {
 		if (Player.room == null) return;
 		bool wasMaster = IsMaster;
 		Room r = PhotonNetwork.LeaveServerRoom(Player);
-		PhotonNetwork.Later(1, () => {
+		PhotonNetwork.Later(PhotonNetwork.Latency, () => {
 			if (PhotonNetwork.connectionStateDetailed != PeerState.Joined || PhotonNetwork.player.room != r) return;
 			Engine.Broadcast("OnPhotonPlayerDisconnected", Player);
 			if (wasMaster) Engine.Broadcast("OnMasterClientSwitched", r.master);
@@ -60,7 +60,7 @@ public static class PhotonPeer {
 	// Next frame: calls the [RPC] method of that name on the behaviours of every PhotonView's GameObject.
 	public static void SendRPC(string method, params object[] args) {
 		args = args ?? new object[0];
-		PhotonNetwork.Later(1, () => {
+		PhotonNetwork.Later(PhotonNetwork.Latency, () => {
 			if (!PhotonNetwork.PeerWithUs) return;
 			bool found = false;
 			foreach (PhotonView view in PhotonView.All())
@@ -74,7 +74,7 @@ public static class PhotonPeer {
 	public static void SendStream(params object[] values) {
 		List<object> data = new List<object>(values ?? new object[0]);
 		double sent = PhotonNetwork.time;
-		PhotonNetwork.Later(1, () => {
+		PhotonNetwork.Later(PhotonNetwork.Latency, () => {
 			if (!PhotonNetwork.PeerWithUs || !IsMaster) return;
 			foreach (PhotonView view in PhotonView.All())
 				foreach (Component c in view.Observed())
