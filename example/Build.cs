@@ -22,11 +22,6 @@ namespace Footlol {
 			return list;
 		}
 		public static Material Mat(string name) { return new Material { name = name }; }
-		public static Material[] Mats(string name, int count) {
-			Material[] list = new Material[count];
-			for(int i = 0; i < count; i++) list[i] = Mat(name + i);
-			return list;
-		}
 		public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 		public static AudioClip[] Clips(string name, int count) {
 			AudioClip[] list = new AudioClip[count];
@@ -42,9 +37,7 @@ namespace Footlol {
 			return Add<AWE>("AWE");
 		}
 		public static Camera MainCamera() {
-			GameObject g = Obj("Main Camera", null, "MainCamera");
-			g.AddComponent<GUILayer>();
-			return g.AddComponent<Camera>();
+			return Obj("Main Camera", null, "MainCamera").AddComponent<Camera>();
 		}
 
 		public static AWE_window Window(string name, bool visible, Transform parent = null) {

@@ -13,7 +13,6 @@ namespace Footlol {
 		public const float Step = 0.02f;
 		public static readonly string[] SceneNames = { "logos", "main menu", "map", "match", "credits" };
 		public static readonly string[] LangNames = { "RU", "EN", "DE", "FR", "ES" };
-		public readonly StringBuilder Output = new StringBuilder();
 
 		// A fresh start of the program: the scripts' statics as at launch, the saved prefs read again, scene 0.
 		public Game(int seed = 1) {

@@ -41,7 +41,7 @@ namespace Footlol {
 				int k = i < 30 ? i : i % 10;
 				float x = ((k / 6 % 2 == 0 ? k % 6 : 5 - k % 6) - 2.5f) * 0.03f, y = (k / 6 - 2) * 0.03f;
 				GameObject point = Obj("A_Levelpoint" + i, m.Planets[i < 30 ? 0 : i / 10 - 2].transform, "MapPoint");
-				point.transform.localPosition = new Vector3(x, y, Mathf.Sqrt(1 - x * x - y * y));
+				point.transform.localPosition = new Vector3(x, y, (float)System.Math.Sqrt(1 - x * x - y * y));
 				Button("Level" + (i + 1), point.transform, 0, 0, 0.018f, 0.018f);
 				Label("LevelNumber" + (i + 1), point.transform, 0, 0, Same((i + 1).ToString()));
 			}

@@ -18,19 +18,13 @@ public enum PhotonTargets {
 
 public class PhotonPlayer {
 	public readonly int ID;
-	public readonly string name;
-	public readonly bool isLocal;
 	internal Room room;
 
-	public PhotonPlayer(int id, string name, bool isLocal) {
+	public PhotonPlayer(int id) {
 		ID = id;
-		this.name = name;
-		this.isLocal = isLocal;
 	}
 
 	public bool isMasterClient => room != null && room.master == this;
-
-	public override string ToString() => "#" + ID + " '" + name + "'";
 }
 
 public class Room {
@@ -46,11 +40,9 @@ public class Room {
 }
 
 public class PhotonMessageInfo {
-	public readonly PhotonPlayer sender;
 	public double timestamp { get; }
 
-	public PhotonMessageInfo(PhotonPlayer sender, double timestamp) {
-		this.sender = sender;
+	public PhotonMessageInfo(double timestamp) {
 		this.timestamp = timestamp;
 	}
 }
@@ -66,8 +58,6 @@ public class PhotonStream {
 	}
 
 	public bool isWriting => writing;
-	public bool isReading => !writing;
-	public int Count => data.Count;
 
 	public void SendNext(object obj) {
 		if (writing) data.Add(obj);
@@ -110,7 +100,7 @@ public class PhotonView : MonoBehaviour {
 }
 
 public static class PhotonNetwork {
-	public static readonly PhotonPlayer player = new PhotonPlayer(1, "player", true);
+	internal static readonly PhotonPlayer player = new PhotonPlayer(1);
 	internal static readonly List<Room> rooms = new List<Room>();
 	static readonly List<KeyValuePair<int, Action>> pending = new List<KeyValuePair<int, Action>>();
 	static PeerState state = PeerState.PeerCreated;
@@ -139,8 +129,8 @@ public static class PhotonNetwork {
 	public static void ConnectUsingSettings(string gameVersion) {
 		if (state != PeerState.PeerCreated && state != PeerState.Disconnected && state != PeerState.Uninitialized) return;
 		state = PeerState.Connecting;
-		Later(Latency, () => Step(PeerState.Connecting, PeerState.Connected, "OnConnectedToPhoton"));
-		Later(Latency + 1, () => Step(PeerState.Connected, PeerState.JoinedLobby, "OnJoinedLobby"));
+		Later(Latency, () => Step(PeerState.Connecting, PeerState.Connected, null));
+		Later(Latency + 1, () => Step(PeerState.Connected, PeerState.JoinedLobby, null));
 	}
 
 	public static void Disconnect() {
@@ -162,7 +152,6 @@ public static class PhotonNetwork {
 		Later(Latency, () => {
 			if (state != PeerState.Joining || player.room != r) return;
 			state = PeerState.Joined;
-			Engine.Broadcast("OnCreatedRoom");
 			Engine.Broadcast("OnJoinedRoom");
 		});
 	}
@@ -211,7 +200,7 @@ public static class PhotonNetwork {
 	static void Step(PeerState from, PeerState to, string callback) {
 		if (state != from) return;
 		state = to;
-		Engine.Broadcast(callback);
+		if (callback != null) Engine.Broadcast(callback);
 	}
 
 	internal static Room FindRoom(string name) => rooms.Find(x => x.name == name);
@@ -273,9 +262,9 @@ public static class PhotonNetwork {
 		lastSend = t;
 		foreach (PhotonView view in PhotonView.All()) {
 			PhotonStream stream = new PhotonStream(true, null);
-			PhotonMessageInfo info = new PhotonMessageInfo(player, t);
+			PhotonMessageInfo info = new PhotonMessageInfo(t);
 			foreach (Component c in view.Observed()) Call(c, "OnPhotonSerializeView", new object[] { stream, info }, false);
-			if (stream.Count > 0) PhotonPeer.ReceivedStream.Add(stream.data);
+			if (stream.data.Count > 0) PhotonPeer.ReceivedStream.Add(stream.data);
 		}
 	}
 

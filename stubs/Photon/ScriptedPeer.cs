@@ -17,7 +17,7 @@ public class PeerRPC {
 }
 
 public static class PhotonPeer {
-	public static readonly PhotonPlayer Player = new PhotonPlayer(2, "peer", false);
+	public static readonly PhotonPlayer Player = new PhotonPlayer(2);
 	public static readonly List<PeerRPC> ReceivedRPCs = new List<PeerRPC>();
 	public static readonly List<List<object>> ReceivedStream = new List<List<object>>();
 
@@ -26,7 +26,6 @@ public static class PhotonPeer {
 	}
 
 	public static Room CurrentRoom => Player.room;
-	public static bool IsMaster => Player.isMasterClient;
 	public static Room[] Rooms => PhotonNetwork.rooms.ToArray();
 
 	public static bool CreateRoom(string name, bool visible, bool open, int maxPlayers) {
@@ -48,12 +47,10 @@ public static class PhotonPeer {
 
 	public static void Leave() {
 		if (Player.room == null) return;
-		bool wasMaster = IsMaster;
 		Room r = PhotonNetwork.LeaveServerRoom(Player);
 		PhotonNetwork.Later(PhotonNetwork.Latency, () => {
 			if (PhotonNetwork.connectionStateDetailed != PeerState.Joined || PhotonNetwork.player.room != r) return;
 			Engine.Broadcast("OnPhotonPlayerDisconnected", Player);
-			if (wasMaster) Engine.Broadcast("OnMasterClientSwitched", r.master);
 		});
 	}
 
@@ -75,10 +72,10 @@ public static class PhotonPeer {
 		List<object> data = new List<object>(values ?? new object[0]);
 		double sent = PhotonNetwork.time;
 		PhotonNetwork.Later(PhotonNetwork.Latency, () => {
-			if (!PhotonNetwork.PeerWithUs || !IsMaster) return;
+			if (!PhotonNetwork.PeerWithUs || !Player.isMasterClient) return;
 			foreach (PhotonView view in PhotonView.All())
 				foreach (Component c in view.Observed())
-					PhotonNetwork.Call(c, "OnPhotonSerializeView", new object[] { new PhotonStream(false, new List<object>(data)), new PhotonMessageInfo(Player, sent) }, false);
+					PhotonNetwork.Call(c, "OnPhotonSerializeView", new object[] { new PhotonStream(false, new List<object>(data)), new PhotonMessageInfo(sent) }, false);
 		});
 	}
 

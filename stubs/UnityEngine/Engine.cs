@@ -14,7 +14,6 @@ namespace UnityEngine {
 		public static Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
 		public static event Action BeforeFrame;
 		public static bool QuitRequested;
-		public static int FrameCount;
 		public static List<string> Errors = new List<string>();
 
 		internal static List<GameObject> objects = new List<GameObject>();
@@ -61,7 +60,6 @@ namespace UnityEngine {
 		// ---------- the frame ----------
 		public static void Frame() {
 			if(BeforeFrame != null) BeforeFrame();
-			FrameCount++;
 			Time.unscaledDeltaTime = FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;

@@ -19,13 +19,12 @@ namespace UnityEngine {
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-		public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
+		internal float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
 		public void Normalize() { this = Normalize(this); }
 		public static Vector3 Normalize(Vector3 v) {
 			float m = v.magnitude;
 			return m > 1e-5f ? v * (1 / m) : zero;
 		}
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
@@ -112,9 +111,6 @@ namespace UnityEngine {
 		public static float Abs(float f) { return System.Math.Abs(f); }
 		public static float Sin(float f) { return (float)System.Math.Sin(f); }
 		public static float Cos(float f) { return (float)System.Math.Cos(f); }
-		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
-		public static float Sqrt(float f) { return (float)System.Math.Sqrt(f); }
-		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int RoundToInt(float f) { return (int)System.Math.Round(f, System.MidpointRounding.ToEven); }
 	}
 
@@ -122,7 +118,6 @@ namespace UnityEngine {
 		static System.Random rnd = new System.Random();
 		// Host side: a seed makes a run repeatable.
 		public static void Seed(int seed) { rnd = new System.Random(seed); }
-		public static float value { get { return (float)rnd.NextDouble(); } }
 		public static float Range(float min, float max) { return min + (max - min) * (float)rnd.NextDouble(); }
 		public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
 	}

@@ -78,7 +78,7 @@ namespace UnityEngine {
 			set { Engine.Retag(this, myTag, value); myTag = value; }
 		}
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return active && (myTransform.parentT == null || myTransform.parentT.owner.activeInHierarchy); }
 		}
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -131,7 +131,6 @@ namespace UnityEngine {
 		Quaternion lr = Quaternion.identity;
 		Vector3 ls = new Vector3(1, 1, 1);
 
-		public Transform parent { get { return parentT; } }
 		// Host side, as Unity's SetParent: the child keeps its world place when worldPositionStays.
 		public void SetParent(Transform p, bool worldPositionStays) {
 			Vector3 wp = position;
@@ -148,7 +147,7 @@ namespace UnityEngine {
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 		public Quaternion localRotation { get { return lr; } set { lr = value; } }
 		public Vector3 localScale { get { return ls; } set { ls = value; } }
-		public Vector3 lossyScale {
+		internal Vector3 lossyScale {
 			get {
 				if(parentT == null) return ls;
 				Vector3 p = parentT.lossyScale;
@@ -163,17 +162,16 @@ namespace UnityEngine {
 			get { return parentT == null ? lr : parentT.rotation * lr; }
 			set { lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 TransformPoint(Vector3 p) {
+		Vector3 TransformPoint(Vector3 p) {
 			Vector3 s = lossyScale;
 			return position + rotation * new Vector3(p.x * s.x, p.y * s.y, p.z * s.z);
 		}
-		public Vector3 InverseTransformPoint(Vector3 w) {
+		Vector3 InverseTransformPoint(Vector3 w) {
 			Vector3 s = lossyScale;
 			Vector3 l = Quaternion.Inverse(rotation) * (w - position);
 			return new Vector3(s.x == 0 ? l.x : l.x / s.x, s.y == 0 ? l.y : l.y / s.y, s.z == 0 ? l.z : l.z / s.z);
 		}
 		public Transform GetChild(int index) { return children[index]; }
 		public int GetChildCount() { return children.Count; }
-		public int childCount { get { return children.Count; } }
 	}
 }
