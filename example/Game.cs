@@ -23,7 +23,9 @@ namespace Footlol {
 			PhotonPeer.Reset();
 			UnityEngine.Random.Seed(seed);
 			Time.timeScale = 1;
-			Screen.SetResolution(1024, 768, true);
+			// The player starts in the size and mode it was last left in (1024 x 768 full screen at the first start).
+			Screen.SetResolution(PlayerPrefs.HasKey("Screen width") ? PlayerPrefs.GetInt("Screen width") : 1024,
+				PlayerPrefs.HasKey("Screen height") ? PlayerPrefs.GetInt("Screen height") : 768, !PlayerPrefs.HasKey("Screen full") || PlayerPrefs.GetInt("Screen full") == 1);
 			QualitySettings.antiAliasing = 0;
 			AudioListener.volume = 1;
 			Engine.QuitRequested = false;
@@ -167,6 +169,8 @@ namespace Footlol {
 
 		public static string State() {
 			StringBuilder sb = new StringBuilder(Status() + "\n");
+			sb.Append("screen " + Screen.width + " x " + Screen.height + (Screen.fullScreen ? " full" : " windowed") + " | anti-aliasing " + QualitySettings.antiAliasing
+				+ " | volume " + AudioListener.volume + " | camera " + Camera.main.transform.position + "\n");
 			sb.Append("mode " + AWE_trueGlobal.MapMenuMode + " | name " + AWE_trueGlobal.Name + " | wins " + AWE_trueGlobal.WinsCounter + " | planet " + AWE_trueGlobal.PlanetSelectedInSpace + "\n");
 			sb.Append("levels ");
 			for(int i = 0; i < 60; i++) sb.Append(AWE_trueGlobal.LevelsGRID[i]).Append(i % 10 == 9 ? " " : "");

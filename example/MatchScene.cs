@@ -101,7 +101,7 @@ namespace Footlol {
 			Script<A_Firewall>(a.FirewallPref = Pref("Firewall", "Firewall"));
 			Script<A_Raining>(a.RainPref = Pref("Rain")).FlashPrefab = Pref("Flash");
 			(a.SpartaPref = Pref("Sparta")).AddComponent<_A_sparta>();
-			a.CagePref = Pref("Cage", "JustDestructable"); // no script in src: it is placed as it is
+			Script<A_Cage>(a.CagePref = Pref("Cage", "JustDestructable"));
 			Children(a.CanonPref = Pref("Cannon", "JustDestructable"), "Wheels", "Muzzle");
 			Particles(a.CanonPref.transform.GetChild(1).gameObject, false);
 			Script<A_Canon>(a.CanonPref).ballPrefab = a.BallPref;
@@ -263,7 +263,7 @@ namespace Footlol {
 			sb.Append("field: " + string.Join("; ", things) + "\n");
 			sb.Append("counts: cows in UFO " + AWE_trueGlobal.Ach_CowsInUfoCnt + ", cow goals " + AWE_trueGlobal.Ach_CowsGoals + ", bomb hits " + AWE_trueGlobal.Ach_BombsHit
 				+ ", meteor hits " + AWE_trueGlobal.Ach_MeteorHit + ", balls through portals " + AWE_trueGlobal.Ach_PortalBallOnly + ", wins in a row " + AWE_trueGlobal.Ach_Victories
-				+ " | achievements " + string.Join(",", System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, 15), i => AWE.AchivesGained[i])) + "\n");
+				+ " | achievements " + string.Join(" ", System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(1, 15), i => AWE.AchivesGained[i - 1])) + "\n");
 			return sb.ToString();
 		}
 		static readonly string[] Placed = { "Mine", "Shield", "Speed", "Slime", "Block", "Meteor", "Crater", "Portal", "Firewall", "Rain", "Sparta", "Cage", "Cannon", "Cow",

@@ -72,7 +72,7 @@ namespace Footlol {
 				"_Art", "the footlol team", " ", "_Music and sound", "the footlol team", " ", "_Testers", "our friends", " ",
 				"_Thanks", "everyone who played", " ", "_See you on the field!"
 			};
-			for(int i = 0; i < 16; i++) Label("Line" + i, c, 0, 0, Same(" ")).SelfUpdateEveryFrame = true;
+			for(int i = 0; i < 15; i++) Label("Line" + i, c, 0, 0, Same(" ")).SelfUpdateEveryFrame = true;
 		}
 	}
 }

@@ -8,6 +8,7 @@ public class AbilityTests : Play {
 	static int Charges(int slot) { return AWE_trueGlobal.SelectedAbilsCount7[slot - 1]; }
 	static Vector3 At(string name) { return GameObject.Find(name + "(Clone)").transform.position; }
 	static A_Ball[] Balls() { return GameObject.FindGameObjectsWithTag("Ball").Select(g => g.GetComponent<A_Ball>()).ToArray(); }
+	static float Flat(Component c, Vector3 at) { return AWE.FindDistance2D(new Vector2(c.transform.position.x, c.transform.position.z), new Vector2(at.x, at.z)); }
 	static void Near(float x, float z, Vector3 at, float by = 0.01f) {
 		Assert.InRange(at.x, x - by, x + by);
 		Assert.InRange(at.z, z - by, z + by);
@@ -184,8 +185,8 @@ public class AbilityTests : Play {
 	}
 
 	[Fact]
-	public void FansJoinTheNearerGoalsSideAndTheCageHangsWhereTapped() {
-		Match(0, 13, 15);
+	public void FansJoinTheNearerGoalsSide() {
+		Match(0, 13);
 		KickOff();
 		Use(1, -0.8f, 0.3f);
 		Game.TapField(0.8f, 0.3f);
@@ -195,8 +196,41 @@ public class AbilityTests : Play {
 		Assert.All(fans, f => Assert.Equal(1.2f, f.transform.position.z, 1));
 		Game.Wait(2);
 		Assert.All(fans, f => Assert.True(f.transform.position.z < 0.9f));
-		Use(2, 0.4f, -0.4f);
-		Near(0.4f, -0.4f, GameObject.FindGameObjectWithTag("JustDestructable").transform.position);
-		Assert.Equal(1.1f, At("Cage").y);
+	}
+
+	[Fact]
+	public void TheCageHoldsThePlayersItFallsOnAndKeepsTheOthersOutFor20Seconds() {
+		Match(0, 15);
+		KickOff();
+		Vector3 ball = Balls()[0].transform.position;
+		A_PlayerAI p = Team(1).Concat(Team(2)).OrderBy(q => AWE.FindDistance3D_opt(q.transform.position, ball)).First();
+		Use(1, p.transform.position.x, p.transform.position.z);
+		Game.Wait(1);
+		Vector3 cage = At("Cage");
+		Assert.Equal(0.065f, cage.y);
+		for(int i = 0; i < 18; i++) {
+			Game.Wait(1);
+			Assert.All(Team(1).Concat(Team(2)), q => Assert.InRange(Flat(q, cage), q == p ? 0 : 0.195f, q == p ? 0.197f : 9));
+		}
+		Game.Wait(1.5f);
+		Assert.Null(GameObject.Find("Cage(Clone)"));
+		Game.Wait(3);
+		Assert.True(Flat(p, cage) > 0.2f);
+	}
+
+	[Fact]
+	public void TheBlockPushesThePlayersAndTheBallOutOfItsRadiusThenGoes() {
+		Match(0, 5);
+		KickOff();
+		Transform ball = Balls()[0].transform;
+		System.Func<Transform[]> all = () => Team(1).Concat(Team(2)).Select(q => q.transform).Append(ball).ToArray();
+		while(all().Count(q => AWE.FindDistance3D(q.position, ball.position) < 0.1f) < 3) Game.Frames(1);
+		Use(1, ball.position.x, ball.position.z);
+		Vector3 block = At("Block");
+		Assert.Equal(3, all().Count(q => AWE.FindDistance3D(q.position, block) < 0.1f));
+		Game.Wait(0.5f);
+		Assert.All(all(), q => Assert.True(AWE.FindDistance3D(q.position, block) > 0.195f));
+		Game.Wait(7);
+		Assert.Null(GameObject.Find("Block(Clone)"));
 	}
 }

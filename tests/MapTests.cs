@@ -151,7 +151,7 @@ public class MapTests : Play {
 		Assert.Equal("AchiveOpened", Game.Find("Achievement6").guiTexture.texture.name);
 		Assert.NotEqual("AchiveOpened", Game.Find("Achievement5").guiTexture.texture.name);
 		Click("Achievement6");
-		Assert.Contains("AchievementText: \"First wins / Win 3 matches. / +1000$\"", Screen());
+		Assert.Contains("AchievementText: \"First wins / Win 3 matches in a row. / +1000$\"", Screen());
 	}
 
 	[Fact]
@@ -229,11 +229,18 @@ public class MapTests : Play {
 		Click("PlanetPrev");
 		Click("PlanetPrev");
 		Game.Wait(1);
-		Click("Level30");
+		Assert.Contains("level 30 | planet Earth | points", Game.State());
+		AtTheMiddle("Level30");
 		Click("PlanetNext");
 		Game.Wait(1);
-		Click("Level31");
 		Assert.Contains("level 31 | planet Moon | points", Game.State());
+		AtTheMiddle("Level31");
+		Click("PlanetPrev");
+		Click("PlayButton");
+		Click("UsePointsYes");
+		Game.Frames(2);
+		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(29, A_MapPoints.PointSelected);
 	}
 
 	[Fact]

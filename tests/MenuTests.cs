@@ -1,4 +1,6 @@
 // Jobs 1-8: the logos, the main menu and the credits.
+using System.Collections.Generic;
+using System.Linq;
 using Footlol;
 using UnityEngine;
 using Xunit;
@@ -64,10 +66,11 @@ public class MenuTests : Play {
 		Assert.False(Screen.fullScreen);
 		Assert.Equal(800, Screen.width);
 		Click("Reso4");
-		Assert.Equal(1920, Screen.width);
+		Assert.Contains("screen 1920 x 1080 windowed | anti-aliasing 4 | volume 0 |", Game.State());
 		Restart();
 		MainMenu();
 		Assert.Equal(4, AWE_trueGlobal.ResolSelected);
+		Assert.Contains("screen 1920 x 1080 windowed", Game.State());
 	}
 
 	[Fact]
@@ -87,16 +90,23 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void CreditsScrollAndReturnAtTheirEndOrOnATap() {
+	public void CreditsScrollInTheirOrderAndReturnAtTheirEndOrOnATap() {
 		MainMenu();
 		Click("Credits");
-		Assert.Equal(4, Application.loadedLevel);
-		Game.Wait(8);
-		Assert.Contains("\"FOOTLOL\"", Game.Screen_());
-		Game.Tap(new Vector3(500, 400, 0));
+		AWE_cast cast = GameObject.Find("Credits").GetComponent<AWE_cast>();
+		string[] credits = cast.Credits.Select(c => c.TrimStart('_')).Where(c => c.Trim() != "").ToArray();
+		List<string> seen = new List<string>();
+		for(int i = 0; i < 80 && Application.loadedLevel == 4; i++, Game.Wait(0.5f)) {
+			string[] shown = Enumerable.Range(0, 15).Select(n => cast.transform.GetChild(n)).Where(t => t.position.y > 0 && t.position.y < 1 && t.guiText.text.Trim() != "")
+				.OrderByDescending(t => t.position.y).Select(t => t.guiText.text).ToArray();
+			Assert.Contains(string.Join("|", shown), string.Join("|", credits));
+			seen.AddRange(shown);
+		}
+		Assert.Equal(credits.Distinct(), seen.Distinct());
 		Assert.Equal(1, Application.loadedLevel);
 		Click("Credits");
-		Game.Wait(40);
+		Game.Wait(8);
+		Game.Tap(new Vector3(500, 400, 0));
 		Assert.Equal(1, Application.loadedLevel);
 	}
 

@@ -46,7 +46,8 @@ namespace UnityEngine {
 
 	public static class Screen {
 		public static int width = 1024, height = 768;
-		public static bool fullScreen = true;
+		static bool full = true;
+		public static bool fullScreen { get { return full; } set { SetResolution(width, height, value); } }
 		public static Resolution[] resolutions = {
 			new Resolution { width = 640, height = 480 }, new Resolution { width = 800, height = 600 },
 			new Resolution { width = 1024, height = 768 }, new Resolution { width = 1280, height = 720 },
@@ -56,7 +57,11 @@ namespace UnityEngine {
 			Resolution max = resolutions[resolutions.Length - 1];
 			width = Math.Min(w, max.width);
 			height = Math.Min(h, max.height);
-			fullScreen = full;
+			Screen.full = full;
+			// As Unity's player, the size and mode are kept for the next start.
+			PlayerPrefs.SetInt("Screen width", width);
+			PlayerPrefs.SetInt("Screen height", height);
+			PlayerPrefs.SetInt("Screen full", full ? 1 : 0);
 		}
 	}
 

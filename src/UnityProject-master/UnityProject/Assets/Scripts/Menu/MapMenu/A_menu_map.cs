@@ -545,6 +545,10 @@ public class A_menu_map : MonoBehaviour {
         }
         if(PlanetPrev.Action == true) AWE_trueGlobal.PlanetSelectedInSpace = (AWE_trueGlobal.PlanetSelectedInSpace + 3) % 4;
         if(PlanetNext.Action == true) AWE_trueGlobal.PlanetSelectedInSpace = (AWE_trueGlobal.PlanetSelectedInSpace + 1) % 4;
+        if((PlanetPrev.Action || PlanetNext.Action) && AWE_trueGlobal.MapMenuMode == 0 && AWE_trueGlobal.PlanetsOpen[AWE_trueGlobal.PlanetSelectedInSpace])
+            for(int i = AWE_trueGlobal.PlanetSelectedInSpace == 0 ? 0 : 20 + AWE_trueGlobal.PlanetSelectedInSpace*10; i < 30 + AWE_trueGlobal.PlanetSelectedInSpace*10; i ++)
+                if(AWE_trueGlobal.LevelsGRID[i] != 0 && AWE_trueGlobal.LevelsGRID[i] != 5)
+                    A_MapPoints.targObj = GameObject.Find("A_Levelpoint" + (A_MapPoints.PointSelected = i));
         if(PlanetBuyNo.Action == true) ConfirmPlanetBuy.SetVisible(false);
         if(PlanetBuyYes.Action == true && DecreaseModeny(AWE_trueGlobal.PlanetCost))
         {
