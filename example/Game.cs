@@ -150,17 +150,19 @@ namespace Footlol {
 				if(t.text.Trim() != "") items.Add(new KeyValuePair<Vector3, string>(t.transform.position, t.name + ": \"" + t.text.Replace("\n", " / ") + "\""));
 			foreach(AWE_guiProcTextBar bar in UnityEngine.Object.FindObjectsOfType(typeof(AWE_guiProcTextBar)))
 				if(bar.Enabled) items.Add(new KeyValuePair<Vector3, string>(new Vector3(bar.alignHorizontal * 0.5f + 0.5f, bar.alignVertical * 0.5f + 0.5f, 0), bar.name + ": [" + bar.text + "]"));
-			items.Sort((x, y) => Mathf.Abs(x.Key.y - y.Key.y) > 0.02f ? y.Key.y.CompareTo(x.Key.y) : x.Key.x.CompareTo(y.Key.x));
+			items.Sort((x, y) => Row(x) != Row(y) ? Row(y).CompareTo(Row(x)) : x.Key.x.CompareTo(y.Key.x));
 			StringBuilder sb = new StringBuilder("== " + Status() + " ==\n");
 			float row = float.NaN;
 			foreach(KeyValuePair<Vector3, string> i in items) {
-				if(!float.IsNaN(row) && Mathf.Abs(row - i.Key.y) > 0.02f) sb.Append('\n');
+				if(!float.IsNaN(row) && row != Row(i)) sb.Append('\n');
 				else if(!float.IsNaN(row)) sb.Append("  ");
-				row = i.Key.y;
+				row = Row(i);
 				sb.Append(i.Value);
 			}
 			return sb.Append('\n').ToString();
 		}
+		// The screen's rows, 0.02 of its height each.
+		static float Row(KeyValuePair<Vector3, string> i) { return Mathf.RoundToInt(i.Key.y / 0.02f); }
 
 		public static string Status() {
 			return "scene " + Application.loadedLevel + " (" + SceneNames[Application.loadedLevel] + ") | money " + AWE_trueGlobal.Money

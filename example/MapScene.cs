@@ -290,7 +290,7 @@ namespace Footlol {
 				"Deux emplacements de talent de plus (6 et 7).", "Dos ranuras de habilidad más (6 y 7)."),
 			Same("ChargesUpgrade"), Langs("+10% зарядов за выбор умения.", "+10% charges per skill pick.", "+10% Ladungen pro Fähigkeit.",
 				"+10% de charges par talent choisi.", "+10% de cargas por habilidad."),
-			Same("IncomeUpgrade"), Langs("+25$ за каждую победу.", "+25$ for each win.", "+25$ für jeden Sieg.", "+25$ par victoire.", "+25$ por cada victoria."),
+			Same("IncomeUpgrade"), Langs("+20$ за каждую победу.", "+20$ for each win.", "+20$ für jeden Sieg.", "+20$ par victoire.", "+20$ por cada victoria."),
 			Same("PointsUpgrade"), Langs("+1 очко умений.", "+1 skill point.", "+1 Fähigkeitspunkt.", "+1 point de talent.", "+1 punto de habilidad."),
 			Same("SpeedUpgrade"), Langs("Ваши игроки бегают быстрее.", "Your players run faster.", "Deine Spieler laufen schneller.",
 				"Vos joueurs courent plus vite.", "Tus jugadores corren más rápido."),

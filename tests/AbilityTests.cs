@@ -164,6 +164,19 @@ public class AbilityTests : Play {
 		Assert.Equal(1, AWE_trueGlobal.Ach_CowsInUfoCnt);
 	}
 
+	// How far the turrets' next bullet flies in so many frames, in lengths of its DirMove.
+	float BulletTravel(int frames) {
+		Object[] before = Object.FindObjectsOfType(typeof(A_TurretBlt));
+		A_TurretBlt b = null;
+		while(b == null) {
+			Game.Frames(1);
+			b = (A_TurretBlt)Object.FindObjectsOfType(typeof(A_TurretBlt)).FirstOrDefault(o => !before.Contains(o));
+		}
+		Vector3 from = b.transform.position;
+		Game.Frames(frames);
+		return AWE.FindDistance3D(from, b.transform.position) / AWE.FindDistance3D(Vector3.zero, b.DirMove);
+	}
+
 	[Fact]
 	public void TheTurretShootsTheEnemyOnItsHalfUntilATornadoSweepsItAway() {
 		Match(0, 23, 22);
@@ -176,6 +189,10 @@ public class AbilityTests : Play {
 		Game.Wait(2);
 		Assert.Contains(Team(2), p => p.fly != 0);
 		Assert.All(Team(1), p => Assert.Equal(0, p.fly));
+		float travel = BulletTravel(2);
+		Engine.FrameTime = 0.01f;
+		Assert.Equal(travel, BulletTravel(4), 3);
+		Engine.FrameTime = Game.Step;
 		Use(2, 0.7f, 0.3f);
 		Game.Wait(0.5f);
 		Assert.True(At("Tornado").y < 1);

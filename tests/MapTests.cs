@@ -207,6 +207,13 @@ public class MapTests : Play {
 	}
 
 	[Fact]
+	public void WithMoneyForUpgradesTheCoachPointsAtTheStore() {
+		Saved("lev0 2 lev1 2 lev2 2 lev3 2 lev4 2 lev5 1 Money 3000 language 2");
+		Map();
+		Assert.Contains("Coach: \"Du hast genug Geld / um Upgrades zu kaufen.\"", Screen());
+	}
+
+	[Fact]
 	public void AClosedPlanetIsBoughtFor5000AndOpensItsFirstLevel() {
 		Saved("lev29 7 Achive9 1 Money 7000");
 		Map();

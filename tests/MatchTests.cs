@@ -168,10 +168,10 @@ public class MatchTests : Play {
 			System.Collections.Generic.HashSet<string> kinds = new System.Collections.Generic.HashSet<string>();
 			for(int t = 0; t < 15; t++) {
 				Game.Wait(1);
-				kinds.UnionWith(Placed().Except(new[] { "mine", "explosion", "crater", "bomb", "rocket" }));
+				kinds.UnionWith(Placed().Except(new[] { "explosion", "crater", "bomb", "rocket" }));
+				if(open == 0) Assert.All(Team(1), p => Assert.Equal(0, p.fly));
 			}
 			Assert.InRange(kinds.Count, open, open * 3);
-			Assert.Contains(Team(1), p => p.fly != 0);
 		}
 	}
 

@@ -40,7 +40,7 @@ public class AWE_gui_Progressbar : MonoBehaviour {
 			float BlockHeightAspectRatio = (Screen.height+0.001f);
 			Vector3 TamanoTex;
 			
-			if(SelfUpdateEveryFrame || AWE.ResolutionChanged) {
+			if(SelfUpdateEveryFrame || AWE.ResolutionChanged || MyTransform.localScale.x != PercentWidth*Progress) {
 				TamanoTex = new Vector3( PercentWidth*Progress , (Screen.width/(float)BlockHeightAspectRatio)*PercentHeight, 1  );
 				
 				if(!AttachToObject) {

@@ -192,8 +192,8 @@ public class AbilsWindow : MonoBehaviour {
 				}
 				if(fi!=-1) {
 					HintAbilDesc.TextLANG[AWE.LANG] = HintAbilDesc.TextLANG[AWE.LANG].Replace("99",fi.ToString());
-					HintAbilDesc.Refreh_Text_Lang();
 				}
+				HintAbilDesc.Refreh_Text_Lang();
 			}
 
 

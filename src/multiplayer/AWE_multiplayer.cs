@@ -206,7 +206,7 @@ int WasClientEyes = -1;
 		    PhotonNetwork.LeaveRoom();
             AWE.log_out("Leave Room");
          }
-        if(PhotonNetwork.connectionStateDetailed == PeerState.Connected){
+        if(PhotonNetwork.connected){
         PhotonNetwork.Disconnect();
          AWE.log_out("Photon Dissconnect!");
         }
@@ -636,6 +636,7 @@ break;
            }
            }
            }else if(NumBalls > MyNumBalls){
+            for(int i = 0; i < NumBalls - MyNumBalls; i++)
             Instantiate(BallPref, new Vector3(0, 2.5f, 0), Quaternion.Euler(-90, 0,0));
            }
           

@@ -135,7 +135,7 @@ public class A_Canon : MonoBehaviour
 					if (num < 10)
 					{
 						base.transform.GetChild(1).particleSystem.Play();
-						AudioSource.PlayClipAtPoint(shut[UnityEngine.Random.Range(0, 3)], base.transform.position, 1.5f);
+						AudioSource.PlayClipAtPoint(shut[UnityEngine.Random.Range(0, 4)], base.transform.position, 1.5f);
 						if (!VerticalDivide)
 						{
 							Vector3 position3 = base.transform.position;

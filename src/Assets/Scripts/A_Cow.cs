@@ -109,7 +109,7 @@ public class A_Cow : MonoBehaviour
 				UnityEngine.Object.Instantiate(CageFallPFX_prefab, position, Quaternion.Euler(-90f, 0f, 0f));
 				position.y = 0.0684f;
 				AudioSource.PlayClipAtPoint(FallSound, base.transform.position, 0.4f);
-				AudioSource.PlayClipAtPoint(Moo[UnityEngine.Random.Range(0, 3)], base.transform.position);
+				AudioSource.PlayClipAtPoint(Moo[UnityEngine.Random.Range(0, 4)], base.transform.position);
 			}
 			base.transform.position = position;
 		}

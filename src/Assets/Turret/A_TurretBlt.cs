@@ -9,6 +9,6 @@ public class A_TurretBlt : MonoBehaviour {
 	}
 	
 	void Update () {
-	    transform.position += DirMove;
+	    transform.position += DirMove * Time.deltaTime * 60f;
 	}
 }

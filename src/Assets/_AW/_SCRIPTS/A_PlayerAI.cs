@@ -540,8 +540,8 @@ public class A_PlayerAI : MonoBehaviour
                             if (BurnPanic > 0.15f)
                             {
                                 BurnPanic = 0f;
-                                targRand.x = Random.Range(-2,2);
-                                targRand.y = Random.Range(-2, 2);
+                                targRand.x = Random.Range(-2f,2f);
+                                targRand.y = Random.Range(-2f, 2f);
                             }
 
                             targRun = targRand;

@@ -655,7 +655,7 @@ AWE_trueGlobal.Ach_Resheto = 0;
 
 //color inverse stuff
 
-AWE_trueGlobal.CountrySelectedTeam2 = Random.Range(0,39);
+AWE_trueGlobal.CountrySelectedTeam2 = Random.Range(0,40);
 CheckTeamVisualCompatiblity(false,ref AWE_trueGlobal.CountrySelectedTeam1,ref AWE_trueGlobal.CountrySelectedTeam2);
 
 AWE_trueGlobal.hatSelectedTeam2 = Random.Range(-7, 7);
@@ -1970,7 +1970,7 @@ if(AWE.Input_Downed[0] && !AWE.Input_OnGui[0] && !AWE.Input_OnGui[1] && Instrume
 					}
                     			AWE_trueGlobal.Ach_Victories ++;
                Instantiate(Winner, Vector3.zero, Quaternion.Euler(0,0,0));
-                    	AWE_trueGlobal.ChangeMoney(500 + AWE_trueGlobal.GradesCur[2]*25);
+                    	AWE_trueGlobal.ChangeMoney(500 + AWE_trueGlobal.GradesCur[2]*20);
 				  AudioSource.PlayClipAtPoint(Wheeener, Vector3.zero);
 				  AudioSource.PlayClipAtPoint(Whizz, Vector3.zero);
 				  

@@ -102,7 +102,7 @@ public class A_Tornado : MonoBehaviour
 								AWE.CamShakeRegular (4.5f);
 								TimeToGoAway += Time.deltaTime;
 								transform.position = Pos;
-								if (TimeToGoAway >= 4) {
+								if (TimeToGoAway >= 3.5f) {
 										transform.GetChild (1).particleSystem.enableEmission = false;
 								}
 						} else {

@@ -25,7 +25,7 @@ public class A_QuickMatchAI : MonoBehaviour {
 	public GameObject TurretPref;
 
 	int lev = -1;
-	int[] RandomAbils = new int[5];
+	int[] RandomAbils = new int[] { -1, -1, -1, -1, -1 };
 	float[] timers = new float[50];
 
 	Quaternion empty90;
@@ -128,7 +128,7 @@ public class A_QuickMatchAI : MonoBehaviour {
 				break;
 			}
 
-			int ranABIL = Random.Range(0, 23);
+			int ranABIL = Random.Range(0, 24);
 
 			if (AWE_trueGlobal.ProfileOpenedAbilities[ranABIL] == true) {
 
@@ -509,11 +509,11 @@ public class A_QuickMatchAI : MonoBehaviour {
 						
 						} else if (ability == 23) {
 							
-							if (timers[37] <= 0) {
+							if (timers[38] <= 0) {
 								
 								Instantiate (TurretPref, new Vector3(Random.Range(-0.2f,-0.6f), 1.1f, Random.Range(-0.8f,0.8f)), empty);
 								
-								timers[37] = 18;
+								timers[38] = 18;
 								
 							}
 							

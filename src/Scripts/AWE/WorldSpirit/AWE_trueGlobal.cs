@@ -443,7 +443,7 @@ public static string[] TranerSpeech = new string[]{
 //51
 "Feindliche Fähigkeiten:\nTürme, Luftangriff, Schilde,\nMinen.",
 "Das letzte Spiel der Saison!\nGroße Verantwortung!\nAber es gibt niemanden,\nder das Feld übernimmt...",
-"Du hast nicht genug Geld\num Upgrades zu kaufen.",
+"Du hast genug Geld\num Upgrades zu kaufen.",
 "Ausstattung wählen.",
 "Dies sind Deine Fähigkeiten\ndie Du in diesem Spiel\nnutzen kannst.",
 "Tippe auf das angezeigte\nSymbol um das Spiel\nzu beginnen.",

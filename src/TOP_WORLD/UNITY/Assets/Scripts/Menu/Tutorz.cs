@@ -349,9 +349,9 @@ public class Tutorz : MonoBehaviour
 								MinesAbilButton.Enabled = false;
 								ShieldAbilButton.Enabled = true;
 							
-								Color gg = ShieldAbilButton.guiTexture.color;
+								Color gg = MinesAbilButton.guiTexture.color;
 								gg.a = 0.5f;
-								ShieldAbilButton.guiTexture.color = gg;
+								MinesAbilButton.guiTexture.color = gg;
 							
 								ReqireArrow = true;
 								Arrow.alignHorizontal = -0.57f;
