@@ -298,7 +298,7 @@ namespace Footlol {
 				"Des tirs plus précis et plus forts.", "Tiros más precisos y fuertes.")
 		};
 
-		// Each achievement (A_AbilProc.cs:1062-1087, A_PlayerAI.cs:777, A_menu_map.cs:421-558): its name, then what earns it and its reward.
+		// Each achievement (A_AbilProc.Update, A_PlayerAI.Update, A_menu_map.Update): its name, then what earns it and its reward.
 		static readonly string[][] Achievements = {
 			Langs("Похититель", "Abductor", "Entführer", "Ravisseur", "Abductor"),
 			Langs("НЛО похитило 50 коров за матч.\nЗаряды НЛО x2", "The UFO takes 50 cows in a match.\nUFO charges x2",

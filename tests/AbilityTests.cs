@@ -1,4 +1,4 @@
-// Jobs 22-45: the 24 abilities, each used as a player does (its slot, then a tap on the field) and its effect read back.
+// The 24 abilities, each used as a player does (its slot, then a tap on the field) and its effect read back.
 using System.Linq;
 using Footlol;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The rules of AWE, the game's own engine core, that every job rests on.
+// The rules of AWE, the game's own engine core, that the whole game rests on.
 using Footlol;
 using UnityEngine;
 using Xunit;

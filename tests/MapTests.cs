@@ -1,4 +1,4 @@
-// Jobs 9-17: the map with its levels, skills, store, wardrobe, achievements, tutorial and planets.
+// The map with its levels, skills, store, wardrobe, achievements, tutorial and planets.
 using System.Linq;
 using Footlol;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 18-21 and 46: the match, its rules and results, the quick match's enemy, pause, guard mode, camera, achievements.
+// The match, its rules and results, the quick match's enemy, pause, guard mode, camera, achievements.
 using System.Linq;
 using Footlol;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 1-8: the logos, the main menu and the credits.
+// The logos, the main menu and the credits.
 using System.Collections.Generic;
 using System.Linq;
 using Footlol;

@@ -1,4 +1,4 @@
-// Job 47: a two-player match through the Photon stand-in, the other player being its scripted peer.
+// A two-player match through the Photon stand-in, the other player being its scripted peer.
 using System.Linq;
 using Footlol;
 using UnityEngine;

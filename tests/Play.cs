@@ -29,7 +29,7 @@ public abstract class Play : IDisposable {
 		Assert.Equal(1, Application.loadedLevel);
 	}
 
-	// A match started as the map's Play starts it (A_menu_map.cs:617-654): the level, its game type, the slots with
+	// A match started as the map's Play starts it (A_menu_map.Update): the level, its game type, the slots with
 	// their charges, then scene 3; straight from the main menu, as MapTests covers the map's own way there.
 	protected void Match(int level, params int[] abilities) {
 		MainMenu();
