@@ -496,9 +496,9 @@ public static void  Explosion ( Vector3  pos ,   float  radius ,   float  power 
 					float distance = AWE.FindDistance3D_opt(pos, go.transform.position);
 					
 					if(distance < radius){
-							A_Cow ball = go.GetComponent<A_Cow>();
+							A_Cow cow = go.GetComponent<A_Cow>();
 		
-							if(BurnExplosed)ball.Burning += 0.5f;
+							if(BurnExplosed)cow.Burning += 0.5f;
 									
 					}
 			}
