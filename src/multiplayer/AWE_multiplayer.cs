@@ -270,9 +270,9 @@ int WasClientEyes = -1;
             MultiplayerWin(true, 0);
 
             if(Buttona[5].Action){
-                string someStr = MultText[0].GetComponent<AWE_guiProcTextBar>().text;
-                if(someStr.Length >= 6){
-                AWE_trueGlobal.Name = someStr;
+                string newName = MultText[0].GetComponent<AWE_guiProcTextBar>().text;
+                if(newName.Length >= 6){
+                AWE_trueGlobal.Name = newName;
                 AWE.SAVE_string("Name", AWE_trueGlobal.Name);
                 }
             }
@@ -357,18 +357,18 @@ int WasClientEyes = -1;
          if(this.SaveRecentRequest){
          this.SaveRecentRequest = false;
 
-            string tmpString3 = MultText[1].GetComponent<AWE_guiProcTextBar>().text;
-         if(tmpString3 != AWE_trueGlobal.RecentName1 && tmpString3 != AWE_trueGlobal.RecentName2 && tmpString3 != AWE_trueGlobal.RecentName3){
+            string roomName = MultText[1].GetComponent<AWE_guiProcTextBar>().text;
+         if(roomName != AWE_trueGlobal.RecentName1 && roomName != AWE_trueGlobal.RecentName2 && roomName != AWE_trueGlobal.RecentName3){
             if(AWE_trueGlobal.RecentName1.Length < 6){
-            AWE_trueGlobal.RecentName1 = tmpString3;
+            AWE_trueGlobal.RecentName1 = roomName;
             }else if(AWE_trueGlobal.RecentName2.Length < 6){
-            AWE_trueGlobal.RecentName2 = tmpString3;
+            AWE_trueGlobal.RecentName2 = roomName;
             }else if(AWE_trueGlobal.RecentName3.Length < 6){
-            AWE_trueGlobal.RecentName3 = tmpString3;
+            AWE_trueGlobal.RecentName3 = roomName;
             }else{
             AWE_trueGlobal.RecentName1 = AWE_trueGlobal.RecentName2;
             AWE_trueGlobal.RecentName2 = AWE_trueGlobal.RecentName3;
-            AWE_trueGlobal.RecentName3 = tmpString3;
+            AWE_trueGlobal.RecentName3 = roomName;
             }
             A_menu_map.SAVE();
             }
@@ -564,8 +564,7 @@ break;
             stream.SendNext(AWE_trueGlobal.sec);
             for(int i = 0; i < 14; i++){
             A_PlayerAI tmpPlayer = playersTeams[i].GetComponent<A_PlayerAI>();
-            Vector3 tmpPosition = playersTeams[i].transform.position;
-            stream.SendNext(tmpPosition);
+            stream.SendNext(playersTeams[i].transform.position);
             stream.SendNext(tmpPlayer.targRun);
             stream.SendNext(tmpPlayer.ExplosionDir);
             stream.SendNext(tmpPlayer.fly);
@@ -578,8 +577,7 @@ break;
            stream.SendNext(NumBalls);
 		   foreach(GameObject g in ObjBall){
             A_Ball s = g.GetComponent<A_Ball>();
-           Vector3 tmpBallPos = g.transform.position;
-           stream.SendNext(tmpBallPos);
+           stream.SendNext(g.transform.position);
            stream.SendNext(s.Dir);
            stream.SendNext(s.HitMeTimer);
            stream.SendNext(s.Burning);
@@ -618,10 +616,10 @@ break;
             tmpPlayer.ExplosionDir = (Vector3)stream.ReceiveNext();
             tmpPlayer.fly = (int)stream.ReceiveNext();
             tmpPlayer.BlockedTime = (float)stream.ReceiveNext();
-            float t3 = (float)stream.ReceiveNext();
-            playersTeams[i].transform.GetChild(5).gameObject.SetActive(t3 > 0);
-            if(t3 != 0){
-            tmpPlayer.RedCard = t3;
+            float redCard = (float)stream.ReceiveNext();
+            playersTeams[i].transform.GetChild(5).gameObject.SetActive(redCard > 0);
+            if(redCard != 0){
+            tmpPlayer.RedCard = redCard;
             }
             }
            GameObject[] ObjBall = GameObject.FindGameObjectsWithTag("Ball");
@@ -629,8 +627,7 @@ break;
            int NumBalls = (int)stream.ReceiveNext();
 		   if(NumBalls < MyNumBalls){
            for(int i = 0; i < MyNumBalls - NumBalls; i++){
-            GameObject[] ObjBallTmp = GameObject.FindGameObjectsWithTag("Ball");
-            foreach(GameObject g in ObjBallTmp){
+            foreach(GameObject g in GameObject.FindGameObjectsWithTag("Ball")){
             DestroyImmediate(g);
             break;
            }
@@ -648,17 +645,17 @@ break;
            s.Dir = (Vector3)stream.ReceiveNext();  
 
 
-          float tmpRGG = s.HitMeTimer;
+          float prevHitMeTimer = s.HitMeTimer;
           s.HitMeTimer = (float)stream.ReceiveNext();
           
-          if(tmpRGG < 0.65f && s.HitMeTimer > 0.75f){
+          if(prevHitMeTimer < 0.65f && s.HitMeTimer > 0.75f){
              AWE_coreCalc.Punch_Sound(s.transform.position);
           }
 
-              float tmpRGgg = (float)stream.ReceiveNext();
+              float burning = (float)stream.ReceiveNext();
 
-          if(tmpRGgg != 0 || tmpBallPos.y > 0.65f){
-            s.Burning = tmpRGgg;
+          if(burning != 0 || tmpBallPos.y > 0.65f){
+            s.Burning = burning;
           }
           }
 
@@ -668,14 +665,14 @@ break;
             if(NumTornados > 0){
             NumTornados -= 1;
              A_Tornado s = g.GetComponent<A_Tornado>();
-           Vector3 tmpBallPos = (Vector3)stream.ReceiveNext();
-           if(Mathf.Abs(tmpBallPos.x - g.transform.position.x) < 0.14f){
-              if(Mathf.Abs(tmpBallPos.z - g.transform.position.z) < 0.14f){
-             tmpBallPos += g.transform.position;
-             tmpBallPos *= 0.5f;
+           Vector3 tmpTornadoPos = (Vector3)stream.ReceiveNext();
+           if(Mathf.Abs(tmpTornadoPos.x - g.transform.position.x) < 0.14f){
+              if(Mathf.Abs(tmpTornadoPos.z - g.transform.position.z) < 0.14f){
+             tmpTornadoPos += g.transform.position;
+             tmpTornadoPos *= 0.5f;
             }
             }
-            g.transform.position = tmpBallPos;
+            g.transform.position = tmpTornadoPos;
            s.Rotationne = (float)stream.ReceiveNext();
             s.RotationneSlow = (float)stream.ReceiveNext();
            s.TimeToGoAway = (float)stream.ReceiveNext();
@@ -718,24 +715,22 @@ break;
       float tmpDistance = 100;
     	GameObject TargetObject = null;
 
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team1")){
-         Vector3 tmpPos = g.transform.position;
-        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team1")){
+        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
          }}
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team2")){
-         Vector3 tmpPos = g.transform.position;
-         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team2")){
+         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
          }}
 		if(TargetObject != null && !TargetObject.GetComponent<A_PlayerAI>().InShield){
-         GameObject MineObject = Instantiate(ShldPref, new Vector3(x,  0.05192564f, y), 
+         GameObject ShieldObject = Instantiate(ShldPref, new Vector3(x,  0.05192564f, y), 
                           Quaternion.Euler(-90,  0,  0)) as GameObject;
-        MineObject.GetComponent<A_Shield>().MeAttachedTo = TargetObject;
+        ShieldObject.GetComponent<A_Shield>().MeAttachedTo = TargetObject;
         TargetObject.GetComponent<A_PlayerAI>().InShield = true;
         }
 	}
@@ -746,16 +741,14 @@ break;
       float tmpDistance = 100;
     	GameObject TargetObject = null;
 
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team1")){
-         Vector3 tmpPos = g.transform.position;
-        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team1")){
+        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
          }}
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team2")){
-         Vector3 tmpPos = g.transform.position;
-         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team2")){
+         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
@@ -763,9 +756,9 @@ break;
 		if(TargetObject != null && !TargetObject.GetComponent<A_PlayerAI>().InSpeed){
                       Instantiate(SpeedPrefFX, new Vector3(x,  0.05192564f, y + 0.02f), 
                           Quaternion.Euler(0,  0,  0));
-         GameObject MineObject = Instantiate(SpedPref, new Vector3(x,  0.05192564f, y + 0.02f), 
+         GameObject SpeedObject = Instantiate(SpedPref, new Vector3(x,  0.05192564f, y + 0.02f), 
                           Quaternion.Euler(-90,  0,  0)) as GameObject;
-        MineObject.GetComponent<A_SpeedUp>().MeAttachedTo = TargetObject;
+        SpeedObject.GetComponent<A_SpeedUp>().MeAttachedTo = TargetObject;
         TargetObject.GetComponent<A_PlayerAI>().InSpeed = true;
         }
 	}
@@ -801,9 +794,8 @@ break;
           float tmpDistance = 100;
     	GameObject TargetObject = null;
 
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("Ball")){
-         Vector3 tmpPos = g.transform.position;
-        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("Ball")){
+        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
@@ -832,16 +824,14 @@ break;
       float tmpDistance = 100;
     	GameObject TargetObject = null;
 
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team1")){
-         Vector3 tmpPos = g.transform.position;
-        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team1")){
+        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
          }}
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team2")){
-         Vector3 tmpPos = g.transform.position;
-         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team2")){
+         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
@@ -857,16 +847,14 @@ break;
        float tmpDistance = 100;
     	GameObject TargetObject = null;
 
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team1")){
-         Vector3 tmpPos = g.transform.position;
-        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team1")){
+        float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
          }}
-	   foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team2")){
-         Vector3 tmpPos = g.transform.position;
-         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(tmpPos.x , g.transform.position.z), new Vector2(x, y));
+	   foreach(GameObject g in GameObject.FindGameObjectsWithTag("team2")){
+         float tmpDistance1 = AWE.FindDistance2D_opt(new Vector2(g.transform.position.x, g.transform.position.z), new Vector2(x, y));
         if(tmpDistance > tmpDistance1){
              tmpDistance = tmpDistance1;
              TargetObject = g;
@@ -876,8 +864,8 @@ break;
          TargetObject.transform.GetChild(6).gameObject.SetActive(true);
          TargetObject.transform.GetChild(7).gameObject.SetActive(true);
          TargetObject.transform.GetChild(8).gameObject.SetActive(true);
-          GameObject Acobj =(GameObject) Instantiate(SpartaPref,TargetObject.transform.position, Quaternion.Euler(0, 0,0));
-          Acobj.GetComponent<_A_sparta>().MeAttachedTo = TargetObject; 
+          GameObject SpartaObject =(GameObject) Instantiate(SpartaPref,TargetObject.transform.position, Quaternion.Euler(0, 0,0));
+          SpartaObject.GetComponent<_A_sparta>().MeAttachedTo = TargetObject; 
         }
     }
     [RPC]
@@ -900,7 +888,7 @@ break;
         if(!A_AbilProc.VerticalDivide){
           if (x < 0)
           {
-			  foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("Gate1")){
+			  foreach(GameObject g in GameObject.FindGameObjectsWithTag("Gate1")){
                   if(y > 9 * 0.1f){
                     y = 9 * 0.1f;
                   }else if(y < -9 * 0.1f){
@@ -909,7 +897,7 @@ break;
 				g.GetComponent<A_Gates>().Target = y;
 			  }
           }else{
-			  foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("Gate2")){
+			  foreach(GameObject g in GameObject.FindGameObjectsWithTag("Gate2")){
                 if(y > 9 * 0.1f){
                     y= 9 * 0.1f;
                   }else if(y < -9 * 0.1f){
@@ -921,7 +909,7 @@ break;
         }else{
             if (y < 0)
           {
-			  foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("Gate1")){
+			  foreach(GameObject g in GameObject.FindGameObjectsWithTag("Gate1")){
                   if(y > -0.18f){
                     y = -0.18f;
                   }else if(y < -9 * 0.1f){
@@ -930,7 +918,7 @@ break;
 				g.GetComponent<A_Gates>().Target = y;
 			  }
           }else{
-			  foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("Gate2")){
+			  foreach(GameObject g in GameObject.FindGameObjectsWithTag("Gate2")){
                 if(y > 9 * 0.1f){
                     y= 9 * 0.1f;
                   }else if(y < 0.18f){
@@ -975,12 +963,12 @@ break;
 	void SendServerInfo(float set_speed, float set_accur, float set_power, int teamflag, int teamhat, int teamEyes, int TargBonus1T1, int TargBonus1T2, int TargBonus2T1, int TargBonus2T2){
 
 
-        foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team1")){
+        foreach(GameObject g in GameObject.FindGameObjectsWithTag("team1")){
            DestroyImmediate(g.GetComponent<A_PlayerAI>().Greenlight);
         }
 
         AWE_trueGlobal.eyeSelectedTeam1 = teamEyes;
-       foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team1")){
+       foreach(GameObject g in GameObject.FindGameObjectsWithTag("team1")){
          g.GetComponent<A_PlayerAI>().Speed = set_speed;
          g.GetComponent<A_PlayerAI>().Accuracy = set_accur;
          g.GetComponent<A_PlayerAI>().Power = set_power;
@@ -1019,7 +1007,7 @@ break;
         A_AbilProc.CheckTeamVisualCompatiblity(false, ref AWE_trueGlobal.CountrySelectedTeam1, ref teamflag);
         A_AbilProc.SetTeamsVisual(AWE_trueGlobal.CountrySelectedTeam1, AWE_trueGlobal.hatSelectedTeam1, teamflag, teamhat);
         AWE_trueGlobal.eyeSelectedTeam2 = teamEyes;
-       foreach(GameObject g in UnityEngine.GameObject.FindGameObjectsWithTag("team2")){
+       foreach(GameObject g in GameObject.FindGameObjectsWithTag("team2")){
          g.GetComponent<A_PlayerAI>().Speed = set_speed;
          g.GetComponent<A_PlayerAI>().Accuracy = set_accur;
          g.GetComponent<A_PlayerAI>().Power = set_power;
