@@ -178,7 +178,7 @@ public class A_PlayerAI : MonoBehaviour
     
     void Update()
     {
-        float RoboCurrXnah = 0;
+        float targetX = 0;
 
         if(OrderIndex == 0)
         {
@@ -220,8 +220,8 @@ public class A_PlayerAI : MonoBehaviour
                     TargEmotionState = 3;
                     Vector3 poss = MyTransform.position;
                     // Анимация рук
-                    MyTransform.GetChild(1).localRotation = Quaternion.Euler(0, 0, -AWE.RADsin(Timer * 70 * AWE.PI2 + (int)(OrderIndex % 5)) * 60f + 90);
-                    MyTransform.GetChild(2).localRotation = Quaternion.Euler(0, 0, AWE.RADsin(Timer * 56 * AWE.PI2 + (int)(OrderIndex % 5)) * 60f -90);
+                    MyTransform.GetChild(1).localRotation = Quaternion.Euler(0, 0, -AWE.RADsin(Timer * 70 * AWE.PI2 + (OrderIndex % 5)) * 60f + 90);
+                    MyTransform.GetChild(2).localRotation = Quaternion.Euler(0, 0, AWE.RADsin(Timer * 56 * AWE.PI2 + (OrderIndex % 5)) * 60f -90);
 
                     // полёт 1
                     if (fly == 1)
@@ -239,7 +239,7 @@ public class A_PlayerAI : MonoBehaviour
                             fly = 2;
                         }
 
-                        FlyRotation += ((int)(OrderIndex % 3) - 1.8f) * 150 * Time.deltaTime;
+                        FlyRotation += ((OrderIndex % 3) - 1.8f) * 150 * Time.deltaTime;
                         if (FlyRotation > 360) FlyRotation -= 360;
                         if (FlyRotation < 0) FlyRotation += 360;
                         MyTransform.rotation = Quaternion.Euler(0, 0, FlyRotation); 
@@ -319,7 +319,7 @@ public class A_PlayerAI : MonoBehaviour
                                 {
                                     dst = mydst;
                                     targRun.x = currBall.transform.position.x;
-                                    RoboCurrXnah = targRun.x;
+                                    targetX = targRun.x;
                                     targRun.y = currBall.transform.position.z;
                                     targetBall = currBall;
                                 }
@@ -356,7 +356,7 @@ public class A_PlayerAI : MonoBehaviour
 
                                 targRun.x = targetBall.transform.position.x;
                                 targRun.y = targetBall.transform.position.z;
-                                RoboCurrXnah = targRun.x;
+                                targetX = targRun.x;
 
                                 if ((AWE_trueGlobal.Guard_team1 && tag == "team1") || (AWE_trueGlobal.Guard_team2 && tag == "team2"))
                                 {
@@ -397,7 +397,7 @@ public class A_PlayerAI : MonoBehaviour
                             {
                                 targRun.x = MyTransform.position.x;
                                 targRun.y = MyTransform.position.z;
-                                RoboCurrXnah = targRun.x;
+                                targetX = targRun.x;
                             }
 
                             if (Sparta != 0)
@@ -440,7 +440,7 @@ public class A_PlayerAI : MonoBehaviour
                                     }
                                     mulspeed = 1.4f;
                                     targRun.x = targetBall.transform.position.x;
-                                    RoboCurrXnah = targRun.x;
+                                    targetX = targRun.x;
 
                                     if (tag == "team1")
                                     {
@@ -705,7 +705,7 @@ public class A_PlayerAI : MonoBehaviour
 
         if (Sparta != 0)
         {
-            if (RoboCurrXnah < MyTransform.position.x)
+            if (targetX < MyTransform.position.x)
             {
                 MyTransform.GetChild(6).localScale = MyTransform.GetChild(7).localScale = MyTransform.GetChild(8).localScale = new Vector3(1f, 1f, 1f);
                 MyTransform.GetChild(7).position = MyTransform.GetChild(2).position;
