@@ -44,14 +44,11 @@ public class A_QuickMatchAI : MonoBehaviour {
 
 	void find_ball() {
 		
-		GameObject ok;
-
 		GameObject[] balls = GameObject.FindGameObjectsWithTag ("Ball");
 		
 		for (int i = 0; i < balls.Length; i++) {
-			ok = balls[i];
 			ball = balls[i].transform.position;
-			_ball = ok;
+			_ball = balls[i];
 			break;
 		}
 		
@@ -61,9 +58,9 @@ public class A_QuickMatchAI : MonoBehaviour {
 		
 		int count = 0;
 
-		GameObject[] parents = GameObject.FindGameObjectsWithTag("team1");
+		GameObject[] players = GameObject.FindGameObjectsWithTag("team1");
 		
-		foreach (GameObject team in parents) {
+		foreach (GameObject team in players) {
 			
 			if (count == 0 || Random.Range(0,10) > 8) {
 		
@@ -81,9 +78,9 @@ public class A_QuickMatchAI : MonoBehaviour {
 		
 		int count = 0;
 
-		GameObject[] parents = GameObject.FindGameObjectsWithTag("team2");
+		GameObject[] players = GameObject.FindGameObjectsWithTag("team2");
 		
-		foreach (GameObject team in parents) {
+		foreach (GameObject team in players) {
 			
 			if (count == 0 || Random.Range(0,10) > 8) {
 				
@@ -118,13 +115,13 @@ public class A_QuickMatchAI : MonoBehaviour {
 
 		}
 
-		int OK = 0;
+		int count = 0;
 
 		for (int i = 0; i < AWE_trueGlobal.SlotsOpened - 1; i++) {
 			
-			OK ++;
+			count ++;
 
-			if (OK == 4) {
+			if (count == 4) {
 				break;
 			}
 

@@ -5,8 +5,7 @@ public class A_Portal : MonoBehaviour {
 	private float timeDestr;
 	public Vector2 FromTo;
 	void Awake () {
-		Vector3 Position = transform.position;
-		float PosX = Position.x;
+		float PosX = transform.position.x;
 		if(Mathf.Abs(PosX)<0.125f)
 		{
 			if(PosX<0.125 && PosX>0)
