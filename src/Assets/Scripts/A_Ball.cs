@@ -57,7 +57,7 @@ public class A_Ball : MonoBehaviour
 
 	private void Awake()
 	{
-		recivePosMultiplayer = base.transform.position;
+		recivePosMultiplayer = transform.position;
 		gates1 = GameObject.FindGameObjectWithTag("Gate1");
 		gates2 = GameObject.FindGameObjectWithTag("Gate2");
 		team1 = GameObject.FindGameObjectsWithTag("team1");
@@ -74,7 +74,7 @@ public class A_Ball : MonoBehaviour
 		Burning = -0.1f;
 		if (MyFire != null)
 		{
-			UnityEngine.Object.Destroy(MyFire.gameObject);
+			Destroy(MyFire.gameObject);
 		}
 	}
 
@@ -82,15 +82,15 @@ public class A_Ball : MonoBehaviour
 	{
 		if (AWE_trueGlobal.WinLose != 0)
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		HitMeTimer -= Time.deltaTime;
 		if (HitMeTimer < 0f)
 		{
 			HitMeTimer = 0f;
 		}
-		Vector3 position = base.transform.position;
-		bool flag = false;
+		Vector3 position = transform.position;
+		bool inBounds = false;
 		if (AWE_trueGlobal.BeginMatch && !AWE_trueGlobal.Pause)
 		{
 			InGatesTouch = 0;
@@ -99,14 +99,14 @@ public class A_Ball : MonoBehaviour
 			{
 				if (MyFire == null)
 				{
-					MyFire = UnityEngine.Object.Instantiate(MyFirePrefab, base.transform.position, base.transform.localRotation) as ParticleSystem;
+					MyFire = Instantiate(MyFirePrefab, transform.position, transform.localRotation) as ParticleSystem;
 				}
 				else if (!MyFire.enableEmission)
 				{
 					MyFire.enableEmission = true;
 				}
 				Burning -= Time.deltaTime;
-				MyFire.transform.position = base.transform.position;
+				MyFire.transform.position = transform.position;
 				if (Burning <= 0f)
 				{
 					MyFire.enableEmission = false;
@@ -120,32 +120,32 @@ public class A_Ball : MonoBehaviour
 					MyFire.enableEmission = false;
 				}
 			}
-			bool flag2 = true;
+			bool stuck = true;
 			Dir.y -= Time.deltaTime;
 			position.y += Dir.y * Time.deltaTime;
 			if (position.y < 0.0235f)
 			{
 				AWE.Flow(ref Dir.x, 0f, 3, 4);
 				AWE.Flow(ref Dir.z, 0f, 3, 4);
-				Dir.y = (0f - Dir.y) * 0.4f;
+				Dir.y = -Dir.y * 0.4f;
 				position.y = 0.0235f;
 			}
 			position.x += Dir.x * Time.deltaTime;
 			if (position.x > -1.63f && position.x < 1.63f && position.z > -1.05f && position.z < 1.05f)
 			{
-				flag = true;
+				inBounds = true;
 			}
 			if (Mathf.Abs(gates1.transform.position.x - position.x) < 0.05f && Mathf.Abs(gates1.transform.position.z - position.z) < 0.12f)
 			{
-				flag = true;
+				inBounds = true;
 				InGatesTouch = 1;
 			}
 			if (Mathf.Abs(gates2.transform.position.x - position.x) < 0.05f && Mathf.Abs(gates2.transform.position.z - position.z) < 0.12f)
 			{
-				flag = true;
+				inBounds = true;
 				InGatesTouch = 2;
 			}
-			if (!flag)
+			if (!inBounds)
 			{
 				position.x -= Dir.x * Time.deltaTime;
 				AWE.Flow(ref Dir.z, 0f, 4, 5);
@@ -153,25 +153,25 @@ public class A_Ball : MonoBehaviour
 			}
 			else
 			{
-				flag2 = false;
+				stuck = false;
 			}
 			position.z += Dir.z * Time.deltaTime;
-			flag = false;
+			inBounds = false;
 			if (position.x > -1.63f && position.x < 1.63f && position.z > -1.05f && position.z < 1.05f)
 			{
-				flag = true;
+				inBounds = true;
 			}
 			if (Mathf.Abs(gates1.transform.position.x - position.x) < 0.05f && Mathf.Abs(gates1.transform.position.z - position.z) < 0.12f)
 			{
-				flag = true;
+				inBounds = true;
 				InGatesTouch = 1;
 			}
 			if (Mathf.Abs(gates2.transform.position.x - position.x) < 0.05f && Mathf.Abs(gates2.transform.position.z - position.z) < 0.12f)
 			{
-				flag = true;
+				inBounds = true;
 				InGatesTouch = 2;
 			}
-			if (!flag)
+			if (!inBounds)
 			{
 				position.z -= Dir.z * Time.deltaTime;
 				AWE.Flow(ref Dir.z, 0f, 2, 3);
@@ -179,16 +179,16 @@ public class A_Ball : MonoBehaviour
 			}
 			else
 			{
-				flag2 = false;
+				stuck = false;
 			}
-			if (flag2)
+			if (stuck)
 			{
 				AWE.Flow(ref position.x, 0f, 99, 100);
 				AWE.Flow(ref position.z, 0f, 99, 100);
 			}
 			if (!PhotonNetwork.isMasterClient && PhotonNetwork.connectionStateDetailed == PeerState.Joined && AWE_multiplayer.PlayersCount == 2)
 			{
-				if (Mathf.Abs(recivePosMultiplayer.x - base.transform.position.x) < 0.24f && Mathf.Abs(recivePosMultiplayer.z - base.transform.position.z) < 0.24f && Mathf.Abs(recivePosMultiplayer.y - base.transform.position.y) < 0.24f)
+				if (Mathf.Abs(recivePosMultiplayer.x - transform.position.x) < 0.24f && Mathf.Abs(recivePosMultiplayer.z - transform.position.z) < 0.24f && Mathf.Abs(recivePosMultiplayer.y - transform.position.y) < 0.24f)
 				{
 					AWE.Flow(ref position.x, recivePosMultiplayer.x, 1, 2);
 					AWE.Flow(ref position.y, recivePosMultiplayer.y, 1, 2);
@@ -199,16 +199,16 @@ public class A_Ball : MonoBehaviour
 					position = recivePosMultiplayer;
 				}
 			}
-			base.transform.position = position;
+			transform.position = position;
 		}
-		Vector3 axis = new Vector3(0f - Dir.z, 0f, Dir.x);
+		Vector3 axis = new Vector3(-Dir.z, 0f, Dir.x);
 		rotedOn += ((Mathf.Abs(Dir.x) + Mathf.Abs(Dir.z)) * 500f) * Time.deltaTime;
 		if (rotedOn > 360f)
 		{
 			rotedOn -= 360f;
 		}
-		base.transform.rotation = Quaternion.AngleAxis(0f - rotedOn, axis);
-		if (InGatesTouch != 0 && base.transform.position.y == 0.0235f)
+		transform.rotation = Quaternion.AngleAxis(-rotedOn, axis);
+		if (InGatesTouch != 0 && transform.position.y == 0.0235f)
 		{
 			if (ByCow)
 			{
@@ -223,7 +223,7 @@ public class A_Ball : MonoBehaviour
 			if (FakeBallCreatedFromThis == 0)
 			{
 				FakeBallCreatedFromThis++;
-				UnityEngine.Object.Instantiate(FakeBallPrefab, base.transform.position, base.transform.rotation);
+				Instantiate(FakeBallPrefab, transform.position, transform.rotation);
 			}
 			if (AWE_trueGlobal.Ach_ReshetoGatesIndex == 0)
 			{
@@ -250,8 +250,8 @@ public class A_Ball : MonoBehaviour
 			}
 			if (mainBall)
 			{
-				base.transform.position = new Vector3(0f, 0.818f, 0f);
-				flag = false;
+				transform.position = new Vector3(0f, 0.818f, 0f);
+				inBounds = false;
 				Dir = Vector3.zero;
 				Burning = -0.1f;
 				FakeBallCreatedFromThis = 0;
@@ -259,7 +259,7 @@ public class A_Ball : MonoBehaviour
 			else
 			{
 				Burning = -0.1f;
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			}
 			InGatesTouch = 0;
 		}
@@ -267,56 +267,40 @@ public class A_Ball : MonoBehaviour
 		{
 			team1_AttackMe1_dst = 500f;
 			team2_AttackMe1_dst = 500f;
-			GameObject[] array = team1;
-			foreach (GameObject gameObject in array)
+			foreach (GameObject player in team1)
 			{
-				if (gameObject.GetComponent<A_PlayerAI>().ImChosenByBall || gameObject.GetComponent<A_PlayerAI>().fly != 0 || gameObject.GetComponent<A_PlayerAI>().RedCard != 0f || gameObject.GetComponent<A_PlayerAI>().Sparta != 0f)
+				if (player.GetComponent<A_PlayerAI>().ImChosenByBall || player.GetComponent<A_PlayerAI>().fly != 0 || player.GetComponent<A_PlayerAI>().RedCard != 0f || player.GetComponent<A_PlayerAI>().Sparta != 0f)
 				{
 					continue;
 				}
-				Vector3 vector = base.transform.position;
-				float x = vector.x;
-				Vector3 vector2 = base.transform.position;
-				Vector2 a = new Vector2(x, vector2.z);
-				Vector3 vector3 = gameObject.transform.position;
-				float x2 = vector3.x;
-				Vector3 vector4 = gameObject.transform.position;
-				float num = AWE.FindDistance2D_opt(a, new Vector2(x2, vector4.z));
-				if (num < gameObject.GetComponent<A_PlayerAI>().dstToChoosed && num < team1_AttackMe1_dst)
+				float dst = AWE.FindDistance2D_opt(new Vector2(transform.position.x, transform.position.z), new Vector2(player.transform.position.x, player.transform.position.z));
+				if (dst < player.GetComponent<A_PlayerAI>().dstToChoosed && dst < team1_AttackMe1_dst)
 				{
-					gameObject.GetComponent<A_PlayerAI>().dstToChoosed = (team1_AttackMe1_dst = num);
-					team1_AttackMe1 = gameObject;
+					player.GetComponent<A_PlayerAI>().dstToChoosed = (team1_AttackMe1_dst = dst);
+					team1_AttackMe1 = player;
 				}
 			}
 			if (team1_AttackMe1_dst != 500f && team1_AttackMe1 != null)
 			{
-				team1_AttackMe1.GetComponent<A_PlayerAI>().targetBall = base.gameObject;
+				team1_AttackMe1.GetComponent<A_PlayerAI>().targetBall = gameObject;
 				team1_AttackMe1.GetComponent<A_PlayerAI>().ImChosenByBall = true;
 			}
-			GameObject[] array2 = team2;
-			foreach (GameObject gameObject2 in array2)
+			foreach (GameObject player in team2)
 			{
-				if (gameObject2.GetComponent<A_PlayerAI>().ImChosenByBall || gameObject2.GetComponent<A_PlayerAI>().fly != 0 || gameObject2.GetComponent<A_PlayerAI>().RedCard != 0f || gameObject2.GetComponent<A_PlayerAI>().Sparta != 0f)
+				if (player.GetComponent<A_PlayerAI>().ImChosenByBall || player.GetComponent<A_PlayerAI>().fly != 0 || player.GetComponent<A_PlayerAI>().RedCard != 0f || player.GetComponent<A_PlayerAI>().Sparta != 0f)
 				{
 					continue;
 				}
-				Vector3 vector5 = base.transform.position;
-				float x3 = vector5.x;
-				Vector3 position2 = base.transform.position;
-				Vector2 a2 = new Vector2(x3, position2.z);
-				Vector3 vector6 = gameObject2.transform.position;
-				float x4 = vector6.x;
-				Vector3 position3 = gameObject2.transform.position;
-				float num2 = AWE.FindDistance2D_opt(a2, new Vector2(x4, position3.z));
-				if (num2 < gameObject2.GetComponent<A_PlayerAI>().dstToChoosed && num2 < team2_AttackMe1_dst)
+				float dst = AWE.FindDistance2D_opt(new Vector2(transform.position.x, transform.position.z), new Vector2(player.transform.position.x, player.transform.position.z));
+				if (dst < player.GetComponent<A_PlayerAI>().dstToChoosed && dst < team2_AttackMe1_dst)
 				{
-					gameObject2.GetComponent<A_PlayerAI>().dstToChoosed = (team2_AttackMe1_dst = num2);
-					team2_AttackMe1 = gameObject2;
+					player.GetComponent<A_PlayerAI>().dstToChoosed = (team2_AttackMe1_dst = dst);
+					team2_AttackMe1 = player;
 				}
 			}
 			if (team2_AttackMe1_dst != 500f && team2_AttackMe1 != null)
 			{
-				team2_AttackMe1.GetComponent<A_PlayerAI>().targetBall = base.gameObject;
+				team2_AttackMe1.GetComponent<A_PlayerAI>().targetBall = gameObject;
 				team2_AttackMe1.GetComponent<A_PlayerAI>().ImChosenByBall = true;
 			}
 		}
@@ -335,8 +319,8 @@ public class A_Ball : MonoBehaviour
 				team2_AttackMe1 = null;
 			}
 		}
-		AccCoordX += base.transform.position.x;
-		AccCoordY += base.transform.position.z;
+		AccCoordX += transform.position.x;
+		AccCoordY += transform.position.z;
 		AccBCount++;
 	}
 }

@@ -33,9 +33,9 @@ public class A_Canon : MonoBehaviour
 
 	private void Awake()
 	{
-		Vector3 position = base.transform.position;
+		Vector3 position = transform.position;
 		position.y = 1.1f;
-		base.transform.position = position;
+		transform.position = position;
 		TimeToDestr = 30f;
 	}
 
@@ -43,10 +43,10 @@ public class A_Canon : MonoBehaviour
 	{
 		if (!AWE.isQuitting)
 		{
-			UnityEngine.Object.Instantiate(DestroyPFX, base.transform.position + new Vector3(0f, -0.03f, 0f), Quaternion.Euler(0f, 0f, 0f));
-			UnityEngine.Object.Instantiate(DestroyParts, base.transform.position, base.transform.rotation);
-			UnityEngine.Object.Instantiate(DestroyParts, base.transform.position, base.transform.rotation);
-			AudioSource.PlayClipAtPoint(DestrSnd[UnityEngine.Random.Range(0, 3)], base.transform.position, 2.5f);
+			Instantiate(DestroyPFX, transform.position + new Vector3(0f, -0.03f, 0f), Quaternion.Euler(0f, 0f, 0f));
+			Instantiate(DestroyParts, transform.position, transform.rotation);
+			Instantiate(DestroyParts, transform.position, transform.rotation);
+			AudioSource.PlayClipAtPoint(DestrSnd[UnityEngine.Random.Range(0, 3)], transform.position, 2.5f);
 		}
 	}
 
@@ -54,36 +54,33 @@ public class A_Canon : MonoBehaviour
 	{
 		Qleft = Quaternion.Euler(270f, 0f, 0f);
 		Qright = Quaternion.Euler(270f, 180f, 0f);
-		remX = base.transform.position.x;
-		GameObject[] array = GameObject.FindGameObjectsWithTag("Gate2");
-		foreach (GameObject gameObject in array)
+		remX = transform.position.x;
+		foreach (GameObject gate in GameObject.FindGameObjectsWithTag("Gate2"))
 		{
-			Vector3 position = gameObject.transform.position;
-			VerticalDivide = position.x < 0f;
+			VerticalDivide = gate.transform.position.x < 0f;
 		}
 		if (!VerticalDivide)
 		{
-			Vector3 position2 = base.transform.position;
-			if (position2.x < 0.0)
+			if (transform.position.x < 0f)
 			{
-				base.transform.rotation = Qleft;
+				transform.rotation = Qleft;
 			}
 			else
 			{
-				base.transform.rotation = Qright;
+				transform.rotation = Qright;
 			}
-			if (base.transform.position.x < 0.0)
+			if (transform.position.x < 0f)
 			{
-				UnityEngine.Object.Instantiate(GuardHighlight, new Vector3(-1.06f, 0.011f, 0f), Quaternion.Euler(-90f, 0f, 180f));
+				Instantiate(GuardHighlight, new Vector3(-1.06f, 0.011f, 0f), Quaternion.Euler(-90f, 0f, 180f));
 			}
 			else
 			{
-				UnityEngine.Object.Instantiate(GuardHighlight, new Vector3(1.06f, 0.011f, 0f), Quaternion.Euler(-90f, 0f, 0f));
+				Instantiate(GuardHighlight, new Vector3(1.06f, 0.011f, 0f), Quaternion.Euler(-90f, 0f, 0f));
 			}
 		}
 		else
 		{
-			base.transform.rotation = Qright;
+			transform.rotation = Qright;
 		}
 	}
 
@@ -96,20 +93,19 @@ public class A_Canon : MonoBehaviour
 				TimeToDestr -= Time.deltaTime;
 				if (TimeToDestr <= 0f)
 				{
-					UnityEngine.Object.Destroy(base.gameObject);
+					Destroy(gameObject);
 				}
 			}
-			Vector3 position = base.transform.position;
+			Vector3 position = transform.position;
 			if (!VerticalDivide)
 			{
-				Vector3 position2 = base.transform.position;
-				if (position2.x < 0.0)
+				if (transform.position.x < 0f)
 				{
-					base.transform.rotation = Qleft;
+					transform.rotation = Qleft;
 				}
 				else
 				{
-					base.transform.rotation = Qright;
+					transform.rotation = Qright;
 				}
 			}
 			if (position.y > 0.065f)
@@ -119,27 +115,26 @@ public class A_Canon : MonoBehaviour
 				{
 					AWE.CamShakeOnce(10f);
 					position.y = 0.065f;
-					UnityEngine.Object.Instantiate(CageFallPFX_prefab, base.transform.position, Quaternion.Euler(-90f, 0f, 0f));
-					AudioSource.PlayClipAtPoint(FallSound, base.transform.position);
+					Instantiate(CageFallPFX_prefab, transform.position, Quaternion.Euler(-90f, 0f, 0f));
+					AudioSource.PlayClipAtPoint(FallSound, transform.position);
 				}
-				base.transform.position = position;
+				transform.position = position;
 			}
 			else
 			{
 				reload -= Time.deltaTime;
 				if (reload < 0f)
 				{
-					int num = GameObject.FindGameObjectsWithTag("Ball").Length;
+					int ballCount = GameObject.FindGameObjectsWithTag("Ball").Length;
 					reload = 5f;
 					remX = position.x;
-					if (num < 10)
+					if (ballCount < 10)
 					{
-						base.transform.GetChild(1).particleSystem.Play();
-						AudioSource.PlayClipAtPoint(shut[UnityEngine.Random.Range(0, 4)], base.transform.position, 1.5f);
+						transform.GetChild(1).particleSystem.Play();
+						AudioSource.PlayClipAtPoint(shut[UnityEngine.Random.Range(0, 4)], transform.position, 1.5f);
 						if (!VerticalDivide)
 						{
-							Vector3 position3 = base.transform.position;
-							if (position3.x < 0.0)
+							if (transform.position.x < 0f)
 							{
 								position.x -= 0.07f;
 							}
@@ -152,51 +147,50 @@ public class A_Canon : MonoBehaviour
 						{
 							position.x += 0.07f;
 						}
-						GameObject gameObject;
+						GameObject ball;
 						if (!A_AbilProc.IsMultiplayer)
 						{
-							gameObject = (UnityEngine.Object.Instantiate(ballPrefab, base.transform.GetChild(1).position, base.transform.rotation) as GameObject);
+							ball = Instantiate(ballPrefab, transform.GetChild(1).position, transform.rotation) as GameObject;
 						}
 						else
 						{
-							gameObject = (UnityEngine.Object.Instantiate(ballPrefab, base.transform.GetChild(1).position + new Vector3(0f, 3f, 0f), base.transform.rotation) as GameObject);
+							ball = Instantiate(ballPrefab, transform.GetChild(1).position + new Vector3(0f, 3f, 0f), transform.rotation) as GameObject;
 						}
 						if (!VerticalDivide)
 						{
-							Vector3 position4 = base.transform.position;
-							if (position4.x < 0.0)
+							if (transform.position.x < 0f)
 							{
-								gameObject.GetComponent<A_Ball>().Dir = new Vector3(2.4f, 0.4f, UnityEngine.Random.Range(-0.3f, 0.3f));
+								ball.GetComponent<A_Ball>().Dir = new Vector3(2.4f, 0.4f, UnityEngine.Random.Range(-0.3f, 0.3f));
 							}
 							else
 							{
-								gameObject.GetComponent<A_Ball>().Dir = new Vector3(-2.4f, 0.4f, UnityEngine.Random.Range(-0.3f, 0.3f));
+								ball.GetComponent<A_Ball>().Dir = new Vector3(-2.4f, 0.4f, UnityEngine.Random.Range(-0.3f, 0.3f));
 							}
 						}
 						else
 						{
-							gameObject.GetComponent<A_Ball>().Dir = new Vector3(-2.4f, 0.4f, UnityEngine.Random.Range(-0.3f, 0.3f));
+							ball.GetComponent<A_Ball>().Dir = new Vector3(-2.4f, 0.4f, UnityEngine.Random.Range(-0.3f, 0.3f));
 						}
 					}
 				}
 				if (remX != position.x)
 				{
 					AWE.Fade(ref position.x, remX, 0.025f);
-					base.transform.position = position;
+					transform.position = position;
 					if (!VerticalDivide)
 					{
-						if (base.transform.position.x < 0.0)
+						if (transform.position.x < 0f)
 						{
-							base.transform.GetChild(0).localRotation = Quaternion.Euler(0f, position.x * 760f, 0f);
+							transform.GetChild(0).localRotation = Quaternion.Euler(0f, position.x * 760f, 0f);
 						}
 						else
 						{
-							base.transform.GetChild(0).localRotation = Quaternion.Euler(0f, (0f - position.x) * 760f, 0f);
+							transform.GetChild(0).localRotation = Quaternion.Euler(0f, -position.x * 760f, 0f);
 						}
 					}
 					else
 					{
-						base.transform.GetChild(0).localRotation = Quaternion.Euler(0f, (0f - position.x) * 760f, 0f);
+						transform.GetChild(0).localRotation = Quaternion.Euler(0f, -position.x * 760f, 0f);
 					}
 				}
 			}

@@ -29,10 +29,10 @@ public class A_Cow : MonoBehaviour
 	{
 		rando = UnityEngine.Random.Range(-200, 200);
 		Burning = 0f;
-		Vector3 position = base.transform.position;
+		Vector3 position = transform.position;
 		position.y = 1.1f;
 		grav = 4f;
-		base.transform.position = position;
+		transform.position = position;
 		if (!(position.x > 0f))
 		{
 			Right = true;
@@ -58,14 +58,14 @@ public class A_Cow : MonoBehaviour
 		{
 			if (MyFire == null)
 			{
-				MyFire = UnityEngine.Object.Instantiate(MyFirePrefab, base.transform.position, base.transform.localRotation) as ParticleSystem;
+				MyFire = Instantiate(MyFirePrefab, transform.position, transform.localRotation) as ParticleSystem;
 			}
 			else if (!MyFire.enableEmission)
 			{
 				MyFire.enableEmission = true;
 			}
 			Burning -= Time.deltaTime;
-			MyFire.transform.position = base.transform.position + new Vector3(UnityEngine.Random.Range(-0.05f, 0.05f), UnityEngine.Random.Range(-0.05f, 0.05f), 0.01f);
+			MyFire.transform.position = transform.position + new Vector3(UnityEngine.Random.Range(-0.05f, 0.05f), UnityEngine.Random.Range(-0.05f, 0.05f), 0.01f);
 			if (Burning <= 0f)
 			{
 				MyFire.enableEmission = false;
@@ -79,23 +79,23 @@ public class A_Cow : MonoBehaviour
 				MyFire.enableEmission = false;
 			}
 		}
-		Vector3 position = base.transform.position;
+		Vector3 position = transform.position;
 		legsMoving += 6f * Time.deltaTime;
 		if (Burning > 0f)
 		{
 			legsMoving += 4.5f * Time.deltaTime;
 		}
-		float num = Mathf.Abs(AWE.RADcos(legsMoving) * 90f);
+		float legAngle = Mathf.Abs(AWE.RADcos(legsMoving) * 90f);
 		if (Right)
 		{
-			base.transform.rotation = Quaternion.Euler(15f, 180f, (position.y - 0.0684f) * (float)rando);
+			transform.rotation = Quaternion.Euler(15f, 180f, (position.y - 0.0684f) * (float)rando);
 		}
 		else
 		{
-			base.transform.rotation = Quaternion.Euler(-15f, 0f, (position.y - 0.0684f) * (float)rando);
+			transform.rotation = Quaternion.Euler(-15f, 0f, (position.y - 0.0684f) * (float)rando);
 		}
-		base.transform.GetChild(1).localRotation = Quaternion.Euler(0f, 0f, num);
-		base.transform.GetChild(2).localRotation = Quaternion.Euler(0f, 0f, 0f - num);
+		transform.GetChild(1).localRotation = Quaternion.Euler(0f, 0f, legAngle);
+		transform.GetChild(2).localRotation = Quaternion.Euler(0f, 0f, -legAngle);
 		if (!Landed)
 		{
 			AWE.Fade(ref grav, 4f, 3f);
@@ -106,12 +106,12 @@ public class A_Cow : MonoBehaviour
 				Landed = true;
 				grav = 0f;
 				position.y = 0f;
-				UnityEngine.Object.Instantiate(CageFallPFX_prefab, position, Quaternion.Euler(-90f, 0f, 0f));
+				Instantiate(CageFallPFX_prefab, position, Quaternion.Euler(-90f, 0f, 0f));
 				position.y = 0.0684f;
-				AudioSource.PlayClipAtPoint(FallSound, base.transform.position, 0.4f);
-				AudioSource.PlayClipAtPoint(Moo[UnityEngine.Random.Range(0, 4)], base.transform.position);
+				AudioSource.PlayClipAtPoint(FallSound, transform.position, 0.4f);
+				AudioSource.PlayClipAtPoint(Moo[UnityEngine.Random.Range(0, 4)], transform.position);
 			}
-			base.transform.position = position;
+			transform.position = position;
 		}
 		else
 		{
@@ -120,7 +120,7 @@ public class A_Cow : MonoBehaviour
 				position.z += 0.4f * Time.deltaTime;
 				if (position.z > 1.4)
 				{
-					UnityEngine.Object.Destroy(base.gameObject);
+					Destroy(gameObject);
 				}
 				if (Burning > 0f)
 				{
@@ -158,46 +158,42 @@ public class A_Cow : MonoBehaviour
 			A_AbilProc.DestructArea(position, 0.04f, evenTurret: true);
 			if (UnityEngine.Random.Range(0, 10) > 7)
 			{
-				GameObject[] array = GameObject.FindGameObjectsWithTag("Ball");
-				foreach (GameObject gameObject in array)
+				foreach (GameObject ball in GameObject.FindGameObjectsWithTag("Ball"))
 				{
-					if (gameObject.GetComponent<A_Ball>().HitMeTimer != 0f)
+					if (ball.GetComponent<A_Ball>().HitMeTimer != 0f)
 					{
 						continue;
 					}
-					Vector3 position2 = gameObject.transform.position;
-					if (!(position2.y < 0.1f))
+					if (!(ball.transform.position.y < 0.1f))
 					{
 						continue;
 					}
-					Vector3 position3 = base.transform.position;
-					if (!(Mathf.Abs(position3.x - gameObject.transform.position.x) < 0.06f))
+					if (!(Mathf.Abs(transform.position.x - ball.transform.position.x) < 0.06f))
 					{
 						continue;
 					}
-					Vector3 position4 = base.transform.position;
-					if (!(Mathf.Abs(position4.z - gameObject.transform.position.z) < 0.08f))
+					if (!(Mathf.Abs(transform.position.z - ball.transform.position.z) < 0.08f))
 					{
 						continue;
 					}
 					if (Right)
 					{
-						A_PlayerAI.Punch(gameObject, new Vector3(gameObject.transform.position.x + 0.5f, 0f, gameObject.transform.position.z), 1.1f, 0f, 1.2f);
-						gameObject.GetComponent<A_Ball>().ByCow = true;
+						A_PlayerAI.Punch(ball, new Vector3(ball.transform.position.x + 0.5f, 0f, ball.transform.position.z), 1.1f, 0f, 1.2f);
+						ball.GetComponent<A_Ball>().ByCow = true;
 					}
 					else
 					{
-						A_PlayerAI.Punch(gameObject, new Vector3(gameObject.transform.position.x - 0.5f, 0f, gameObject.transform.position.z), 1.1f, 0f, 1.2f);
-						gameObject.GetComponent<A_Ball>().ByCow = true;
+						A_PlayerAI.Punch(ball, new Vector3(ball.transform.position.x - 0.5f, 0f, ball.transform.position.z), 1.1f, 0f, 1.2f);
+						ball.GetComponent<A_Ball>().ByCow = true;
 					}
 					if (Burning > 0f)
 					{
-						gameObject.GetComponent<A_Ball>().Burning = 0.15f;
+						ball.GetComponent<A_Ball>().Burning = 0.15f;
 					}
 				}
 			}
-			position.y = 0.0684f + Mathf.Abs(num) * 0.0003f;
-			base.transform.position = position;
+			position.y = 0.0684f + Mathf.Abs(legAngle) * 0.0003f;
+			transform.position = position;
 		}
 	}
 }

@@ -5,6 +5,6 @@ public class A_FakeBall : MonoBehaviour
 {
 	private void Start()
 	{
-		UnityEngine.Object.Destroy(base.gameObject, 5f);
+		Destroy(gameObject, 5f);
 	}
 }
