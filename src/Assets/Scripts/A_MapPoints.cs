@@ -29,11 +29,11 @@ public class A_MapPoints:MonoBehaviour
 		if(AWE_trueGlobal.MapMenuMode==0)
 		{
 			// Initiate map points visuals
-			GameObject Glup;
+			GameObject levelPoint;
 			int i;
 			for(i=0;i<60;i++)
 			{
-				Glup = GameObject.Find("A_Levelpoint"+i);
+				levelPoint = GameObject.Find("A_Levelpoint"+i);
 			
 				if(AWE_trueGlobal.LevelsGRID[i]!=0 && AWE_trueGlobal.LevelsGRID[i]!=5)
 				{
@@ -47,16 +47,16 @@ public class A_MapPoints:MonoBehaviour
 				}		
 				
 				// Disable text
-				Glup.transform.GetChild(1).gameObject.SetActive(false);
+				levelPoint.transform.GetChild(1).gameObject.SetActive(false);
 
 				// Set texture to point
-				Glup.transform.GetChild(0).guiTexture.texture = states[AWE_trueGlobal.LevelsGRID[i]];
+				levelPoint.transform.GetChild(0).guiTexture.texture = states[AWE_trueGlobal.LevelsGRID[i]];
 			
 				// Difine if points are enabled or not
-				Glup.transform.GetChild(0).GetComponent<AWE_guiProc_button>().Enabled = ! (AWE_trueGlobal.LevelsGRID[i]==0 || AWE_trueGlobal.LevelsGRID[i]==5);
-				Glup.transform.GetChild(0).GetComponent<AWE_guiProc_button>().SelfUpdateEveryFrame = true;
-				Glup.transform.GetChild(0).GetComponent<AWE_guiProc_button>().AttachedToObject = Glup;
-				Glup.transform.GetChild(0).GetComponent<AWE_gui>().SetVisible(false);            
+				levelPoint.transform.GetChild(0).GetComponent<AWE_guiProc_button>().Enabled = ! (AWE_trueGlobal.LevelsGRID[i]==0 || AWE_trueGlobal.LevelsGRID[i]==5);
+				levelPoint.transform.GetChild(0).GetComponent<AWE_guiProc_button>().SelfUpdateEveryFrame = true;
+				levelPoint.transform.GetChild(0).GetComponent<AWE_guiProc_button>().AttachedToObject = levelPoint;
+				levelPoint.transform.GetChild(0).GetComponent<AWE_gui>().SetVisible(false);            
 			}
 			
 			// Select gameobject
@@ -114,15 +114,15 @@ public class A_MapPoints:MonoBehaviour
 			return;
 		}
 
-	    var Glup = GameObject.Find("A_Levelpoint"+PointSelected);
-	    Glup.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor.r =
-		Glup.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor.b = 0.5f;
+	    var selectedPoint = GameObject.Find("A_Levelpoint"+PointSelected);
+	    selectedPoint.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor.r =
+		selectedPoint.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor.b = 0.5f;
 		
 		bool isVisible = false;
 		for(int i=0;i<60;i++)
 			{
-				var   Gl_TRUEPOINT = GameObject.Find("A_Levelpoint"+i);
-				if(Gl_TRUEPOINT.transform.position.y >= 0.1f)
+				var   levelPoint = GameObject.Find("A_Levelpoint"+i);
+				if(levelPoint.transform.position.y >= 0.1f)
 				{
 					isVisible = true;
 				}
@@ -131,15 +131,15 @@ public class A_MapPoints:MonoBehaviour
 					isVisible = false;
 				}
 
-			    Gl_TRUEPOINT.transform.GetChild(0).GetComponent<AWE_guiProc_button>().SetVisible(isVisible);
+			    levelPoint.transform.GetChild(0).GetComponent<AWE_guiProc_button>().SetVisible(isVisible);
 				if(isVisible)
 				{
-			    Gl_TRUEPOINT.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor = DesCol;
+			    levelPoint.transform.GetChild(0).GetComponent<AWE_gui>().OriginalColor = DesCol;
 				}
-				if(Gl_TRUEPOINT.transform.GetChild(0).GetComponent<AWE_guiProc_button>().Action)
+				if(levelPoint.transform.GetChild(0).GetComponent<AWE_guiProc_button>().Action)
 				{
 					PointSelected = i;
-					targObj = Gl_TRUEPOINT;
+					targObj = levelPoint;
 					AWE_trueGlobal.PlanetSelectedInSpace = i < 30 ? 0 : i/10 - 2;
 				}
 			}

@@ -41,13 +41,13 @@ using UnityEngine;
 				bool isDetonate = false;
 				
 				// Check team1
-				foreach(GameObject Glup in GameObject.FindGameObjectsWithTag("team1"))
+				foreach(GameObject player in GameObject.FindGameObjectsWithTag("team1"))
 				{
-					if(Glup.transform.position.x > this.transform.position.x - 0.12f && Glup.transform.position.x < this.transform.position.x + 0.12f)
+					if(player.transform.position.x > this.transform.position.x - 0.12f && player.transform.position.x < this.transform.position.x + 0.12f)
 					{
-						if(Glup.transform.position.z > this.transform.position.z - 0.12f && Glup.transform.position.z < this.transform.position.z + 0.12f)
+						if(player.transform.position.z > this.transform.position.z - 0.12f && player.transform.position.z < this.transform.position.z + 0.12f)
 						{
-							if(Glup.transform.position.y<0.10f)
+							if(player.transform.position.y<0.10f)
 							{
 							   isDetonate = true;
 							}
@@ -58,13 +58,13 @@ using UnityEngine;
 				if(!isDetonate)
 				{
 				    // Check team2
-				    foreach(GameObject Glup in GameObject.FindGameObjectsWithTag("team2"))
+				    foreach(GameObject player in GameObject.FindGameObjectsWithTag("team2"))
 				    {
-					  if(Glup.transform.position.x > this.transform.position.x - 0.12f && Glup.transform.position.x < this.transform.position.x + 0.12f)
+					  if(player.transform.position.x > this.transform.position.x - 0.12f && player.transform.position.x < this.transform.position.x + 0.12f)
 					  {
-						 if(Glup.transform.position.z > this.transform.position.z - 0.12f && Glup.transform.position.z < this.transform.position.z + 0.12f)
+						 if(player.transform.position.z > this.transform.position.z - 0.12f && player.transform.position.z < this.transform.position.z + 0.12f)
 						 {
-						 	if(Glup.transform.position.y<0.10f)
+						 	if(player.transform.position.y<0.10f)
 						    {
 							   isDetonate = true;
 							}
@@ -74,13 +74,13 @@ using UnityEngine;
 				}				
 
 				// Check FAN1
-				foreach(GameObject Glup in GameObject.FindGameObjectsWithTag("FAN1"))
+				foreach(GameObject fan in GameObject.FindGameObjectsWithTag("FAN1"))
 				{
-					if(Glup.transform.position.x > this.transform.position.x - 0.12f && Glup.transform.position.x < this.transform.position.x + 0.12f)
+					if(fan.transform.position.x > this.transform.position.x - 0.12f && fan.transform.position.x < this.transform.position.x + 0.12f)
 					{
-						if(Glup.transform.position.z > this.transform.position.z - 0.12f && Glup.transform.position.z < this.transform.position.z + 0.12f)
+						if(fan.transform.position.z > this.transform.position.z - 0.12f && fan.transform.position.z < this.transform.position.z + 0.12f)
 						{
-							if(Glup.transform.position.y<0.10f)
+							if(fan.transform.position.y<0.10f)
 							{
 							   isDetonate = true;
 							}
@@ -91,13 +91,13 @@ using UnityEngine;
 				if(!isDetonate)
 				{
 				// Check FAN2
-				foreach(GameObject Glup in GameObject.FindGameObjectsWithTag("FAN2"))
+				foreach(GameObject fan in GameObject.FindGameObjectsWithTag("FAN2"))
 				{
-					if(Glup.transform.position.x > this.transform.position.x - 0.12f && Glup.transform.position.x < this.transform.position.x + 0.12f)
+					if(fan.transform.position.x > this.transform.position.x - 0.12f && fan.transform.position.x < this.transform.position.x + 0.12f)
 					{
-						if(Glup.transform.position.z > this.transform.position.z - 0.12f && Glup.transform.position.z < this.transform.position.z + 0.12f)
+						if(fan.transform.position.z > this.transform.position.z - 0.12f && fan.transform.position.z < this.transform.position.z + 0.12f)
 						{
-							if(Glup.transform.position.y<0.10f)
+							if(fan.transform.position.y<0.10f)
 							{
 							   isDetonate = true;
 							}
@@ -110,13 +110,13 @@ using UnityEngine;
 				// Check ball
 				if(!isDetonate)
 				{
-				foreach(GameObject Glup in GameObject.FindGameObjectsWithTag("Ball"))
+				foreach(GameObject ball in GameObject.FindGameObjectsWithTag("Ball"))
 				{
-					if(Glup.transform.position.x > this.transform.position.x - 0.07f && Glup.transform.position.x < this.transform.position.x + 0.07f)
+					if(ball.transform.position.x > this.transform.position.x - 0.07f && ball.transform.position.x < this.transform.position.x + 0.07f)
 					{
-						if(Glup.transform.position.z > this.transform.position.z - 0.07f && Glup.transform.position.z < this.transform.position.z + 0.07f)
+						if(ball.transform.position.z > this.transform.position.z - 0.07f && ball.transform.position.z < this.transform.position.z + 0.07f)
 						{
-							if(Glup.transform.position.y<0.04f)
+							if(ball.transform.position.y<0.04f)
 							{
 							   isDetonate = true;
 							}
@@ -129,13 +129,13 @@ using UnityEngine;
 				// Check cow
 				if(!isDetonate)
 				{
-				foreach(GameObject Glup in GameObject.FindGameObjectsWithTag("Cow"))
+				foreach(GameObject cow in GameObject.FindGameObjectsWithTag("Cow"))
 				{
-					if(Glup.transform.position.x > this.transform.position.x - 0.14f && Glup.transform.position.x < this.transform.position.x + 0.14f)
+					if(cow.transform.position.x > this.transform.position.x - 0.14f && cow.transform.position.x < this.transform.position.x + 0.14f)
 					{
-						if(Glup.transform.position.z > this.transform.position.z - 0.10f && Glup.transform.position.z < this.transform.position.z + 0.10f)
+						if(cow.transform.position.z > this.transform.position.z - 0.10f && cow.transform.position.z < this.transform.position.z + 0.10f)
 						{
-							if(Glup.transform.position.y<0.15f)
+							if(cow.transform.position.y<0.15f)
 							{
 							   isDetonate = true;
 							}
