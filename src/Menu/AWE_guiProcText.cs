@@ -50,7 +50,7 @@ public class AWE_guiProcText : MonoBehaviour {
 				float BlockHeightAspectRatio = (Screen.height+0.001f);
 
 				//---------CONFIGURACION DE TAMANO-----------
-				Vector3 TamanoTex = new Vector3(   FontPercentWidth ,   (Screen.width/(float)BlockHeightAspectRatio)*FontPercentHeight   , 1  );
+				Vector3 TamanoTex = new Vector3(   FontPercentWidth ,   (Screen.width/BlockHeightAspectRatio)*FontPercentHeight   , 1  );
 				MyTransform.localScale = TamanoTex; 
 		
 				//--------------POSICION--------------
@@ -59,7 +59,7 @@ public class AWE_guiProcText : MonoBehaviour {
 					position.y = alignVertical*0.5f + 0.5f;
 					
 					position.x = position.x+XPercentOffset;
-					position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+					position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 					MyTransform.position = position;
 				}
 			}
@@ -71,10 +71,10 @@ public class AWE_guiProcText : MonoBehaviour {
 				Vector2 tloc = AWE.WorldToScreenPos(AttachedTo.transform.position);
 				 
 				pos.x = tloc.x/Screen.width;
-				pos.y = (Screen.height-tloc.y)/(float)BlockHeightAspectRatio;
+				pos.y = (Screen.height-tloc.y)/BlockHeightAspectRatio;
 			 
 				pos.x = pos.x+XPercentOffset;
-				pos.y = pos.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+				pos.y = pos.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 				MyTransform.position = pos;
 			}
 		}

@@ -53,14 +53,14 @@ public class AWE_guiProcTextBar : MonoBehaviour {
 				FontSizeY = PercentFontSizeY*0.01f*Screen.width;
 				Vector2 Position_xy;
 				
-				Vector2 TamanoTex = new Vector2(   PercentWidth/(float)FontSizeX , ((float)Screen.width/(float)Screen.height)*PercentHeight   );
+				Vector2 TamanoTex = new Vector2(   PercentWidth/FontSizeX , ((float)Screen.width/(float)Screen.height)*PercentHeight   );
 				
-				Position_xy = new Vector2(   (alignHorizontal*(1-PercentWidth)*0.5f+0.5f)/(float)FontSizeX     ,   alignVertical*(1-TamanoTex.y)*0.5f-0.5f	);   
-				Position_xy.y = Position_xy.y + (float)YPercentOffset/(float)Screen.height*Screen.width;
+				Position_xy = new Vector2(   (alignHorizontal*(1-PercentWidth)*0.5f+0.5f)/FontSizeX     ,   alignVertical*(1-TamanoTex.y)*0.5f-0.5f	);   
+				Position_xy.y = Position_xy.y + YPercentOffset/(float)Screen.height*Screen.width;
 				
 				
 				
-				TexBarArea	= new Rect(    (Position_xy.x-TamanoTex.x*0.5f)*Screen.width ,  (-Position_xy.y-TamanoTex.y*0.5f)*(float)Screen.height/FontSizeY     ,   TamanoTex.x*Screen.width,     TamanoTex.y/(float)FontSizeY*(float)Screen.height	);
+				TexBarArea	= new Rect(    (Position_xy.x-TamanoTex.x*0.5f)*Screen.width ,  (-Position_xy.y-TamanoTex.y*0.5f)*(float)Screen.height/FontSizeY     ,   TamanoTex.x*Screen.width,     TamanoTex.y/FontSizeY*(float)Screen.height	);
 			}
 		}
 		

@@ -99,7 +99,7 @@ public class AWE_guiProc_button : MonoBehaviour {
 				float BlockHeightAspectRatio = (Screen.height+0.001f);
 				
 				//---------CONFIGURACION DE TAMANO-----------
-				Vector3 TamanoTex = new Vector3( PercentWidth , (Screen.width/(float)BlockHeightAspectRatio)*PercentHeight, 1  );
+				Vector3 TamanoTex = new Vector3( PercentWidth , (Screen.width/BlockHeightAspectRatio)*PercentHeight, 1  );
 				myTransform.localScale = TamanoTex;
 				
 				//--------------POSICION--------------
@@ -108,7 +108,7 @@ public class AWE_guiProc_button : MonoBehaviour {
 					position.y = alignVertical * (1-TamanoTex.y)*0.5f + 0.5f;
 					
 					
-					position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;  
+					position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;  
 					myTransform.position = position;
 				}
 			}
@@ -118,9 +118,9 @@ public class AWE_guiProc_button : MonoBehaviour {
 				Vector2 tloc = AWE.WorldToScreenPos(AttachedToObject.transform.position);
 				 
 				position.x = tloc.x/Screen.width;
-				position.y = (Screen.height-tloc.y)/(float)BlockHeightAspectRatio;
+				position.y = (Screen.height-tloc.y)/BlockHeightAspectRatio;
 			 
-				position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+				position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 				myTransform.position = position;
 				
 			}

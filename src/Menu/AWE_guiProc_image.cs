@@ -30,7 +30,7 @@ public class AWE_guiProc_image : MonoBehaviour {
 				float BlockHeightAspectRatio = Screen.height+0.001f;
 				
 				//---------CONFIGURACION DE TAMANO-----------
-				Vector3 TamanoTex = new Vector3( PercentWidth , (Screen.width/(float)BlockHeightAspectRatio)*PercentHeight, 1  );
+				Vector3 TamanoTex = new Vector3( PercentWidth , (Screen.width/BlockHeightAspectRatio)*PercentHeight, 1  );
 				MyTransform.localScale = TamanoTex; 
 		
 				//--------------POSICION--------------
@@ -39,7 +39,7 @@ public class AWE_guiProc_image : MonoBehaviour {
 					position.y = alignVertical * (1-TamanoTex.y)*0.5f + 0.5f;
 					
 					
-					position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+					position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 					MyTransform.position = position;
 				}
 			}
@@ -50,9 +50,9 @@ public class AWE_guiProc_image : MonoBehaviour {
 				Vector2 tloc = AWE.WorldToScreenPos(AttachedToObject.transform.position);
 				 
 				position.x = tloc.x/Screen.width;
-				position.y = (Screen.height-tloc.y)/(float)BlockHeightAspectRatio;
+				position.y = (Screen.height-tloc.y)/BlockHeightAspectRatio;
 			 
-				position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+				position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 				MyTransform.position = position;
 				
 			}

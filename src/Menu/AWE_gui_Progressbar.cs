@@ -41,11 +41,11 @@ public class AWE_gui_Progressbar : MonoBehaviour {
 			Vector3 TamanoTex;
 			
 			if(SelfUpdateEveryFrame || AWE.ResolutionChanged || MyTransform.localScale.x != PercentWidth*Progress) {
-				TamanoTex = new Vector3( PercentWidth*Progress , (Screen.width/(float)BlockHeightAspectRatio)*PercentHeight, 1  );
+				TamanoTex = new Vector3( PercentWidth*Progress , (Screen.width/BlockHeightAspectRatio)*PercentHeight, 1  );
 				
 				if(!AttachToObject) {
 					position.y = alignVertical * (1-TamanoTex.y)*0.5f + 0.5f;
-					position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+					position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 				}
 				MyTransform.localScale = TamanoTex; 
 				
@@ -55,9 +55,9 @@ public class AWE_gui_Progressbar : MonoBehaviour {
 			if(AttachToObject) {
 				Vector2 pos_screen = AWE.WorldToScreenPos(AttachedTo.transform.position); 
 				position.x = pos_screen.x/Screen.width - PercentWidth*(0.5f-Progress*0.5f);
-				position.y = (Screen.height-pos_screen.y)/(float)BlockHeightAspectRatio;
+				position.y = (Screen.height-pos_screen.y)/BlockHeightAspectRatio;
 			 
-				position.y = position.y+((float)YPercentOffset/(float)BlockHeightAspectRatio)*Screen.width;
+				position.y = position.y+(YPercentOffset/BlockHeightAspectRatio)*Screen.width;
 			}
 			
 			MyTransform.position = position;
