@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AWE_Logos : MonoBehaviour {
-	private int Logos;
+	private int LogoIndex;
 	private bool Showed;
 	static GameObject[] logos = new GameObject[5]; 
 	private float show_Logos = 0.5f;
@@ -29,17 +29,17 @@ public class AWE_Logos : MonoBehaviour {
 		
 		if(show_Logos<0) {
 			if(!Showed)	{
-				if(logos[Logos]!=null) {
-					logos[Logos].GetComponent<AWE_gui>().SetVisible(true);
+				if(logos[LogoIndex]!=null) {
+					logos[LogoIndex].GetComponent<AWE_gui>().SetVisible(true);
 					Showed = true;
 				} else {
 					AWE.SetRenderMode(1);
 				}
 				show_Logos = 5;
 			} else {
-				logos[Logos].GetComponent<AWE_gui>().SetVisible(false);
+				logos[LogoIndex].GetComponent<AWE_gui>().SetVisible(false);
 				Showed = false;
-				Logos++;
+				LogoIndex++;
 				show_Logos = 0.4f;
 			}
 		}

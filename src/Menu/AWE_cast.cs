@@ -13,9 +13,9 @@ public class AWE_cast : MonoBehaviour {
 		LinesOuted = 0;
 		for(int a = 0;a<transform.GetChildCount();a++) {
 			if(LinesOuted<Credits.Length) {
-				if(Credits[LinesOuted].ToString().StartsWith("_")) {
-					transform.GetChild(a).GetComponent<AWE_guiProcText>().TextLANG[AWE.LANG] = Credits[LinesOuted].ToString().Remove(0,1);
-					transform.GetChild(a).guiText.text = Credits[LinesOuted].ToString().Remove(0,1);
+				if(Credits[LinesOuted].StartsWith("_")) {
+					transform.GetChild(a).GetComponent<AWE_guiProcText>().TextLANG[AWE.LANG] = Credits[LinesOuted].Remove(0,1);
+					transform.GetChild(a).guiText.text = Credits[LinesOuted].Remove(0,1);
 					transform.GetChild(a).GetComponent<AWE_guiProcText>().FontPercentWidth = 0.14f;
 					transform.GetChild(a).GetComponent<AWE_guiProcText>().FontPercentHeight = 0.13f;
 					transform.GetChild(a).guiText.material = Title;
@@ -28,7 +28,7 @@ public class AWE_cast : MonoBehaviour {
 					transform.GetChild(a).guiText.material = Text;
 				}
 			} else {
-				transform.GetChild(a).GetComponent<AWE_guiProcText>().TextLANG[AWE.LANG] = " ";;
+				transform.GetChild(a).GetComponent<AWE_guiProcText>().TextLANG[AWE.LANG] = " ";
 				transform.GetChild(a).guiText.text = " ";
 			}
 			transform.GetChild(a).GetComponent<AWE_guiProcText>().alignVertical = -1.15f - 0.15f*LinesOuted;
@@ -51,7 +51,7 @@ public class AWE_cast : MonoBehaviour {
 			pguiText.alignVertical+=speed;
 			if(pguiText.alignVertical>1.15f && LinesOuted<Credits.Length) {
 				
-				if(Credits[LinesOuted].ToString().StartsWith("_")) {
+				if(Credits[LinesOuted].StartsWith("_")) {
 					transform.GetChild(a).GetComponent<AWE_guiProcText>().TextLANG[AWE.LANG] = Credits[LinesOuted].Remove(0,1);
 					transform.GetChild(a).guiText.text = Credits[LinesOuted].Remove(0,1);
 					pguiText.FontPercentWidth = 0.16f;
@@ -70,7 +70,7 @@ public class AWE_cast : MonoBehaviour {
 			}
 			
 			if(pguiText.alignVertical<-1.15f && LinesOuted>15) {
-				if(Credits[LinesOuted-16].ToString().StartsWith("_")) {
+				if(Credits[LinesOuted-16].StartsWith("_")) {
 					transform.GetChild(a).GetComponent<AWE_guiProcText>().TextLANG[AWE.LANG] = Credits[LinesOuted-16].Remove(0,1);
 					transform.GetChild(a).guiText.text = Credits[LinesOuted-16].Remove(0,1);
 					pguiText.FontPercentWidth = 0.16f;

@@ -9,9 +9,9 @@ public class AWE_gui : MonoBehaviour {
 		if(Visible!=vis) {
 			if(vis) {
 				gameObject.SetActive(true);
-				Color a = guiTexture.color;
-				a.a = 0;
-				guiTexture.color = a;
+				Color col = guiTexture.color;
+				col.a = 0;
+				guiTexture.color = col;
 			}
 			Visible = vis;
 		}

@@ -163,15 +163,15 @@ public class Store_Window : MonoBehaviour
 						if(AWE_trueGlobal.SelectedAbilsType7[i] < 24)
 						{
 							int j = AWE_trueGlobal.SelectedAbilsType7[i];
-							float gg = AWE_trueGlobal.abilsCountPick[j];
+							float perPick = AWE_trueGlobal.abilsCountPick[j];
 							
-							gg+= (gg*0.1f)*(AWE_trueGlobal.GradesCur[1]-1);
+							perPick+= (perPick*0.1f)*(AWE_trueGlobal.GradesCur[1]-1);
 							
-							int count = AWE_trueGlobal.SelectedAbilsCount7[i]/Mathf.RoundToInt(gg);
+							int count = AWE_trueGlobal.SelectedAbilsCount7[i]/Mathf.RoundToInt(perPick);
 							
-							gg = AWE_trueGlobal.abilsCountPick[j];
-							gg+= (gg*0.1f)*(AWE_trueGlobal.GradesCur[1]);
-							AWE_trueGlobal.SelectedAbilsCount7[i] = count*Mathf.RoundToInt(gg);
+							perPick = AWE_trueGlobal.abilsCountPick[j];
+							perPick+= (perPick*0.1f)*(AWE_trueGlobal.GradesCur[1]);
+							AWE_trueGlobal.SelectedAbilsCount7[i] = count*Mathf.RoundToInt(perPick);
 						}
 					}
 					//AbilRefresh

@@ -18,15 +18,15 @@ public class TimerPositioner : MonoBehaviour
 			UpPlease = false;
 
 			Vector3 pos = transform.localPosition;
-			float op = (Screen.height+0.0001f);
-			pos.x = 0.142f*(Screen.width/op);
+			float height = (Screen.height+0.0001f);
+			pos.x = 0.142f*(Screen.width/height);
 			pos.y = -0.175f;
 			
 			transform.localPosition = pos;
 			
-			float g = (Screen.width/op)*7f;
+			float scale = (Screen.width/height)*7f;
 			
-			transform.localScale = new Vector3(g,g,1f);
+			transform.localScale = new Vector3(scale,scale,1f);
 		}
 	}
 }

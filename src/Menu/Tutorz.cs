@@ -255,9 +255,9 @@ public class Tutorz : MonoBehaviour
 						CallMonetization.Enabled = false;
 						
 						MinesAbilButton.Enabled = true;
-						Color gg = ShieldAbilButton.guiTexture.color;
-						gg.a = 0.5f;
-						ShieldAbilButton.guiTexture.color = gg;
+						Color col = ShieldAbilButton.guiTexture.color;
+						col.a = 0.5f;
+						ShieldAbilButton.guiTexture.color = col;
 						
 						
 						
@@ -319,9 +319,9 @@ public class Tutorz : MonoBehaviour
 								CallMonetization.Enabled = false;
 								
 								MinesAbilButton.Enabled = true;
-								Color gg = ShieldAbilButton.guiTexture.color;
-								gg.a = 0.5f;
-								ShieldAbilButton.guiTexture.color = gg;
+								Color col = ShieldAbilButton.guiTexture.color;
+								col.a = 0.5f;
+								ShieldAbilButton.guiTexture.color = col;
 								
 								ReqireArrow = true;
 								Arrow.alignHorizontal = -0.76f;
@@ -349,9 +349,9 @@ public class Tutorz : MonoBehaviour
 								MinesAbilButton.Enabled = false;
 								ShieldAbilButton.Enabled = true;
 							
-								Color gg = MinesAbilButton.guiTexture.color;
-								gg.a = 0.5f;
-								MinesAbilButton.guiTexture.color = gg;
+								Color col = MinesAbilButton.guiTexture.color;
+								col.a = 0.5f;
+								MinesAbilButton.guiTexture.color = col;
 							
 								ReqireArrow = true;
 								Arrow.alignHorizontal = -0.57f;

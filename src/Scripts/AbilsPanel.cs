@@ -37,9 +37,9 @@ public class AbilsPanel : MonoBehaviour {
 		if (AbilsListlink.isVisible) {
 			for (int i = 0; i < 7; i++) {
 				if (AbilBtn[i].Action) {
-					int a = AWE_trueGlobal.SelectedAbilsType7[i];
-					if (a < 24) {
-						float x = AWE_trueGlobal.abilsCountPick[a];
+					int type = AWE_trueGlobal.SelectedAbilsType7[i];
+					if (type < 24) {
+						float x = AWE_trueGlobal.abilsCountPick[type];
 						x = x + (x * 0.1f * AWE_trueGlobal.GradesCur[1]);
 						if (AWE_trueGlobal.SelectedAbilsCount7[i] > 0) {
 							AWE_trueGlobal.SelectedAbilsCount7[i] = AWE_trueGlobal.SelectedAbilsCount7[i] - Mathf.RoundToInt(x);
@@ -59,7 +59,7 @@ public class AbilsPanel : MonoBehaviour {
 									if (AbilsListWinlink.StackTarget[j] == AbilBtn[i]) {
 										if (pidjom == AbilsListWinlink.StackPidjom[j]) {
 											AbilsListWinlink.Stack[j].SetVisible(false);
-											AbilsListWinlink.StackTarget[j] = AbilsListWinlink.AbilsListButtons[a];
+											AbilsListWinlink.StackTarget[j] = AbilsListWinlink.AbilsListButtons[type];
 											break;
 										}
 									}
@@ -71,7 +71,7 @@ public class AbilsPanel : MonoBehaviour {
 							AbilsListlink.GetComponent<AbilsWindow>().RefreshAbilsTexturesAndLabels();
 							UpdateAbilsTexturesAndCount();
 						}
-					} else if (a > 24) {
+					} else if (type > 24) {
 						AbilsListWinlink.NoAbils.SetVisible(false);
 						ClosedSlotMessage.SetVisible(true);
 						LockedSlotInfo = i;

@@ -450,20 +450,20 @@ public class A_menu_map : MonoBehaviour {
                 AWE_trueGlobal.GameModeType = AWE_trueGlobal.TournamentTypeTime[PointSelected_curr][0];
                 
                 
-                bool   TotalAchives = false ;     
+                bool   hasEnemyAbils = false ;     
                 for(int i = 0; i < AWE_trueGlobal.AITournamentAbils[A_MapPoints.PointSelected].Length; i ++)
                 {
                     int abilIndx = AWE_trueGlobal.AITournamentAbils[A_MapPoints.PointSelected][i];
                     if(abilIndx >= 0)
                     {
-                        TotalAchives = true;
+                        hasEnemyAbils = true;
                     }
                 }
                 if(A_MapPoints.PointSelected < 2)//карта первого мира 1-2
-                    TotalAchives = false;
+                    hasEnemyAbils = false;
                 
-                EnemyAbils_Output.SetVisible(TotalAchives);
-                if(TotalAchives == true)
+                EnemyAbils_Output.SetVisible(hasEnemyAbils);
+                if(hasEnemyAbils == true)
                 {
                     for(int i = 0; i < 5; i ++)
                     {
@@ -509,11 +509,11 @@ public class A_menu_map : MonoBehaviour {
         
         if(Store.isVisible == true)
         {
-            PlayButton.GetComponent<AWE_guiProc_button>().SetVisible(true);
+            PlayButton.SetVisible(true);
         }
         else
         {
-            PlayButton.GetComponent<AWE_guiProc_button>().SetVisible(ABilPanelVis);
+            PlayButton.SetVisible(ABilPanelVis);
         }
         
         
@@ -849,9 +849,6 @@ public class A_menu_map : MonoBehaviour {
 public class A_menu_tv_screen : MonoBehaviour {
 	private static float	NoiseTimer = 0.0f;
 	private static float 	NoisePeriods = 0.0f;
-	public A_menu_tv_screen()
-	{
-	}
 
 	void Start () {
 	}
