@@ -27,27 +27,27 @@ public class AWE_coreCalc : MonoBehaviour
 
     void GenRandomLevel()
     {
-        int arsw = UnityEngine.Random.Range(0, 3);
+        int stadium = UnityEngine.Random.Range(0, 3);
         if (AWE_trueGlobal.PlanetSelectedInSpace == 1)
-            arsw = 3;
+            stadium = 3;
         else
         if (AWE_trueGlobal.PlanetSelectedInSpace == 2)
-            arsw = 4;
+            stadium = 4;
         else
         if (AWE_trueGlobal.PlanetSelectedInSpace == 3)
-            arsw = 5;
+            stadium = 5;
 
-        if (arsw != 0)
+        if (stadium != 0)
             Destroy(StadionChange[0]);
-        if (arsw != 1)
+        if (stadium != 1)
             Destroy(StadionChange[1]);
-        if (arsw != 2)
+        if (stadium != 2)
             Destroy(StadionChange[2]);
-        if (arsw != 3)
+        if (stadium != 3)
             Destroy(StadionChange[3]);
-        if (arsw != 4)
+        if (stadium != 4)
             Destroy(StadionChange[4]);
-        if (arsw != 5)
+        if (stadium != 5)
             Destroy(StadionChange[5]);
 
         if (AWE_trueGlobal.PlanetSelectedInSpace == 0)
@@ -91,7 +91,7 @@ public class AWE_coreCalc : MonoBehaviour
                 }
 
 
-        StadionChange[arsw].SetActive(true);
+        StadionChange[stadium].SetActive(true);
     }
 
     void Start()

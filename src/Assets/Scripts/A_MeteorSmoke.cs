@@ -7,13 +7,13 @@ using UnityEngine;
 		{
 			if(!AWE_trueGlobal.Pause)
 			{
-				var FD = this.transform.position;
-				FD.x -= 1.5f*Time.deltaTime*1.5f;
-				FD.z -= 0.75f*Time.deltaTime*1.5f;
-				FD.y -= 2.25f*Time.deltaTime*1.5f;
-				this.transform.position = FD;
+				var pos = this.transform.position;
+				pos.x -= 1.5f*Time.deltaTime*1.5f;
+				pos.z -= 0.75f*Time.deltaTime*1.5f;
+				pos.y -= 2.25f*Time.deltaTime*1.5f;
+				this.transform.position = pos;
 				
-				if(FD.y < 0)
+				if(pos.y < 0)
 				{
 					this.particleSystem.enableEmission = false;
 				}

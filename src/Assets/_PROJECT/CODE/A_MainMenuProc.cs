@@ -60,9 +60,9 @@ static private float HintHide2;
 				if (AWE_trueGlobal.ResolCount==4) break;
 				}
 			}
-		for (int suka=0;suka<AWE_trueGlobal.ResolCount;suka++) 
+		for (int i=0;i<AWE_trueGlobal.ResolCount;i++) 
 		{
-		Reso_Label[suka].TextLANG[0]=Reso_Label[suka].TextLANG[1]=Reso_Label[suka].TextLANG[2]=Reso_Label[suka].TextLANG[3]=Reso_Label[suka].TextLANG[4]=Reso_Label[suka].guiText.text=AWE_trueGlobal.Reso_Width[suka]+" x "+AWE_trueGlobal.Reso_Height[suka];
+		Reso_Label[i].TextLANG[0]=Reso_Label[i].TextLANG[1]=Reso_Label[i].TextLANG[2]=Reso_Label[i].TextLANG[3]=Reso_Label[i].TextLANG[4]=Reso_Label[i].guiText.text=AWE_trueGlobal.Reso_Width[i]+" x "+AWE_trueGlobal.Reso_Height[i];
 		}
 		Reso_Label[AWE_trueGlobal.ResolCount].TextLANG[0]=Reso_Label[AWE_trueGlobal.ResolCount].TextLANG[1]=Reso_Label[AWE_trueGlobal.ResolCount].TextLANG[2]=Reso_Label[AWE_trueGlobal.ResolCount].TextLANG[3]=Reso_Label[AWE_trueGlobal.ResolCount].TextLANG[4]=Reso_Label[AWE_trueGlobal.ResolCount].guiText.text="Max";
 		AWE_trueGlobal.Reso_Width[AWE_trueGlobal.ResolCount]=9999;
@@ -232,14 +232,14 @@ static private float HintHide2;
 			Screen.fullScreen=_Opt_Windowed.State;
 		}
 		
-		for (int suka=0;suka<5;suka++) 
+		for (int i=0;i<5;i++) 
 		{
-		Reso[suka].SetCheced(AWE_trueGlobal.ResolSelected==suka);
-		if (Reso[suka].Action) 
-			if (Reso_Label[suka].guiText.text.Length>2) 
+		Reso[i].SetCheced(AWE_trueGlobal.ResolSelected==i);
+		if (Reso[i].Action) 
+			if (Reso_Label[i].guiText.text.Length>2) 
 			{
-			Screen.SetResolution(AWE_trueGlobal.Reso_Width[suka],AWE_trueGlobal.Reso_Height[suka],Screen.fullScreen);
-			AWE_trueGlobal.ResolSelected=suka;
+			Screen.SetResolution(AWE_trueGlobal.Reso_Width[i],AWE_trueGlobal.Reso_Height[i],Screen.fullScreen);
+			AWE_trueGlobal.ResolSelected=i;
 			AWE.SAVE_int("ResSel",AWE_trueGlobal.ResolSelected);
 			}
 		}
