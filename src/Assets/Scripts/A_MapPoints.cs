@@ -21,7 +21,7 @@ public class A_MapPoints:MonoBehaviour
 	private float RotPlanet   = 0;
 	private float RotPlanetRAD = 0;
 	private float XRotPlanet   = -90;
-	private float XRotPlanetRAD = -AWE.PI/2;
+	private float XRotPlanetRAD = -AWE.PI05;
 	public static int UpdatePoints = -1;
 
 	void  Awake()
